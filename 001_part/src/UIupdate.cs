@@ -7,7 +7,7 @@ using Boo.Lang;
 /// Copies the score and both pickup counts from globalvars to the HUD every frame.
 /// </summary>
 [Serializable]
-public class UIupdate : MonoBehaviour
+public partial class UIupdate : MonoBehaviour
 {
     public globalvars ROOT;
     public Text crystalsTEXT;
@@ -16,15 +16,6 @@ public class UIupdate : MonoBehaviour
 
     public UIupdate()
     {
-    }
-
-    public virtual void Update()
-    {
-        // Runs every frame, so a label shows a change on the next frame without anything being
-        // sent to it.
-        pointsObject.text = ROOT.score.ToString();
-        crystalsTEXT.text = ROOT.crystalsgot.ToString();
-        datapadsTEXT.text = ROOT.datapadsgot.ToString();
     }
 
     public virtual void Main()

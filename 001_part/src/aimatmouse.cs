@@ -41,7 +41,7 @@ public class armtouching : MonoBehaviour
 }
 
 [Serializable]
-public class audiomanager : MonoBehaviour
+public partial class audiomanager : MonoBehaviour
 {
 	public AudioSource SFXCHANNEL;
 
@@ -93,10 +93,6 @@ public class audiomanager : MonoBehaviour
 
 	public AudioClip DOOROPEN1;
 
-	public int randomLAZERMAX;
-
-	public int randomLAZERCHOICE;
-
 	public AudioClip randomLAZER1;
 
 	public AudioClip randomLAZER2;
@@ -104,10 +100,6 @@ public class audiomanager : MonoBehaviour
 	public AudioClip randomLAZER3;
 
 	public AudioClip randomLAZER4;
-
-	public int randomLAZERHITMAX;
-
-	public int randomLAZERHITCHOICE;
 
 	public AudioClip randomLAZERHIT1;
 
@@ -118,13 +110,6 @@ public class audiomanager : MonoBehaviour
 	public AudioClip randomLAZERHIT4;
 
 	public AudioClip randomLAZERHIT5;
-
-	public virtual void Start()
-	{
-		// The clips are played on the AudioSource of the object named SFX, so that object must
-		// exist at Start.
-		SFXCHANNEL = GameObject.Find("SFX").GetComponent<AudioSource>();
-	}
 
 	public virtual void PLAY20()
 	{
@@ -392,14 +377,6 @@ public class audiomanager : MonoBehaviour
 
 [Serializable]
 public class blackpixelcollect : MonoBehaviour
-{
-	public virtual void Main()
-	{
-	}
-}
-
-[Serializable]
-public class bullethit : MonoBehaviour
 {
 	public virtual void Main()
 	{

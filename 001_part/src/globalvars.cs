@@ -5,36 +5,19 @@ using UnityEngine;
 /// these public fields directly.
 /// </summary>
 [System.Serializable]
-public class globalvars : MonoBehaviour {
+public partial class globalvars : MonoBehaviour {
 	
-	private audiomanager AUDIO;
-
 	public float versionnumber;
 	public string linkurl;
 	
 	public bool TESTING;
-	public int DEBUGON;
-	public int GOOGLE;
 	public int DEMO;
-	public int CAMPOSITION;
-	public string CAMNAME;
 	
 	public maincontroller MAINCONTROLLER;
-	public int STARTPOS;
-	public int currentlevel;
-	public int itemMODE;
 	public int isTOUCHING;
-	public string LOOKINGAT;
 	public GameObject HITOBJECT;
-	public string DESC;
-	public string TEXTMESSAGE;         
 	public int TEXTMESSAGETIME;
-	public int toolow;
 	public float MOUSESPEED;
-	public bool move;
-	public bool look;
-	public bool shoot;
-	public bool timeron;
 	public int gametime;
 	public bool quitting;
 	public int datapadclicked;
@@ -44,7 +27,6 @@ public class globalvars : MonoBehaviour {
 	public int terminal3done;
 	public int terminal4done;
 	public int LOCK1DONE;
-	public int DOOR1LOCKED;
 	public int VALVESDONE;
 	public int flowclicked;
 	public int FLOWSDONE;
@@ -52,14 +34,12 @@ public class globalvars : MonoBehaviour {
 	public int flow2done;
 	public int flow3done;
 	public int flow4done;
-	public bool mouseactive;
 	public int UIopen;
 	public int gameover;
 	public int gameactive;
 	public int score;
 	public int bonus;
 	public bool carryingsomething;
-	public string carriedname;
 	public int muted;
 	public int timeinsecs;
 	public int totalsecsfromtimer;
@@ -184,10 +164,20 @@ public class globalvars : MonoBehaviour {
 	/// </summary>
 	public virtual void Start () 
 	{
+		AUDIO = GameObject.Find("ROOT").GetComponent<audiomanager>();
+		if(GameObject.Find("PLAYER")!= null)
+		{
+			MAINCONTROLLER = GameObject.Find("PLAYER").GetComponent<maincontroller>();
+		}
+		// Restores saved settings and progress; the defaults apply on a fresh install or after
+		// RESETALLVARS.
 		muted = PlayerPrefs.GetInt("muted", 0);
 		score = PlayerPrefs.GetInt("score", 0);
 		currentlevel = PlayerPrefs.GetInt("currentlevel", 1);
 		MOUSESPEED = PlayerPrefs.GetFloat("MOUSESPEED", 1);
+		
+		AWARD1GOT = PlayerPrefs.GetInt("AWARD1GOT", 0);
+		AWARD2GOT = PlayerPrefs.GetInt("AWARD2GOT", 0);
 		
 		crystalsgot = PlayerPrefs.GetInt("crystalsgot", 0);
 		crystal1got = PlayerPrefs.GetInt("crystal1got", 0);
@@ -274,7 +264,13 @@ public class globalvars : MonoBehaviour {
 	public virtual void RESETALLVARS ()
 	{
 		print("ALL VARS DELETED");
+		// Wipes every saved key, including muted, score, level, mouse speed and awards, not just
+		// the counters reset below.
 		PlayerPrefs.DeleteAll();
+		livesused = 0;
+		crystalsgot = 0;
+		fusesgot = 0;
+		totaltime = 0;
 		Start();
 		
 	}	
@@ -350,54 +346,14 @@ public class globalvars : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// UIopen counts the pop-ups open at once; each SHOWUI needs a matching CLOSEUI before the
-	/// cursor locks again. The prefab is loaded from Resources/UI under the given name.
-	/// </summary>
-	public virtual void SHOWUI (string uiname)
-	{
-				
-		Cursor.lockState=CursorLockMode.None;
-		mouseactive = true;
-		UIopen++;
-		
-		
-		
-		Instantiate(Resources.Load("UI/" + uiname) as GameObject);
-  		  print("UI OPEN = " + UIopen);
-
-	}
-	
-	/// <summary>
-	/// The cursor only locks once the last pop-up closes, and an extra close is clamped to zero so
-	/// the count cannot go negative.
-	/// </summary>
-	public virtual void CLOSEUI ()
-	{
-		
-		UIopen--;
-		
-		if (UIopen <= 0)
-		{
-		    Cursor.lockState = CursorLockMode.Locked;
-		    mouseactive = false;
-		}
-		
-		
-		if (UIopen < 0)
-		UIopen = 0;
-		
-		print("UI CLOSE = " + UIopen);
-	}
-
-
-
-	/// <summary>
 	/// bonus holds only the latest amount, which the spawned score text presumably shows; the
 	/// running total is saved on each call.
 	/// </summary>
 	public virtual void SHOWSCORE (int scoretoshow)
 	{
 		score += scoretoshow;
+		// Kept so the score popup can read the amount just added, e.g. score 40 plus 10 leaves
+		// score 50 and bonus 10.
 		bonus = scoretoshow;
 		
 		Instantiate(Resources.Load("UI/SCORETEXT") as GameObject);
@@ -412,6 +368,8 @@ public class globalvars : MonoBehaviour {
 	public virtual void SHOWMESSAGE(int tmt, string messagetext)
 	{
 		TEXTMESSAGE = messagetext;
+		// Read by the message UI, which is created next, so both values must be set before
+		// Instantiate.
 		TEXTMESSAGETIME = tmt;
 		Instantiate(Resources.Load("UI/UItextmessage") as GameObject);
 	}
@@ -502,6 +460,7 @@ public class globalvars : MonoBehaviour {
 	/// </summary>
 	public virtual void SETPLAYERTO (string OBJECTNAME)
 	{
+		AUDIO.playGASP();
 		PLAYER = GameObject.Find("PLAYER");
 		TARGET = GameObject.Find(OBJECTNAME);
 		

@@ -1,16 +1,14 @@
 /*
  * Mirrors ROOT's crystal, lives-used and fuse counts into three HUD texts, rewriting all three
  * every frame so no change notification is needed.
+ * The 001 half adds the score and data-pad texts, so Update rewrites all five.
  */
 using UnityEngine;
 using UnityEngine.UI;
  
-public class UIupdate: MonoBehaviour
+public partial class UIupdate: MonoBehaviour
 {
-	private globalvars ROOT;
-	
 	//HUD
-	private Text			crystalsTEXT;
 	private Text 			livesTEXT;
 	private Text			fusesTEXT;
 	
@@ -26,9 +24,13 @@ public class UIupdate: MonoBehaviour
     
     void Update()
     {
+    	// Runs every frame, so a label shows a change on the next frame without anything being
+    	// sent to it.
     	crystalsTEXT.text 	= ROOT.crystalsgot.ToString();
     	livesTEXT.text 		= ROOT.livesused.ToString();
     	fusesTEXT.text 		= ROOT.fusesgot.ToString();    	
+    	pointsObject.text = ROOT.score.ToString();
+    	datapadsTEXT.text = ROOT.datapadsgot.ToString();
     	}
     
     

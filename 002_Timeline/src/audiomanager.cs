@@ -4,10 +4,9 @@ using UnityEngine;
 /// Central one-shot sound player. Every effect plays through the single AudioSource on the object
 /// named "SFX", so effects overlap rather than cut each other off.
 /// </summary>
-public class audiomanager : MonoBehaviour
+public partial class audiomanager : MonoBehaviour
 {
 
-	AudioSource SFXCHANNEL;
 	AudioClip BURNER1;
 	AudioClip BURNER2;
 	AudioClip BURNER3;
@@ -20,39 +19,9 @@ public class audiomanager : MonoBehaviour
 	AudioClip FIRE;
 	AudioClip DOOROPENSFX;
 	AudioClip SWITCH1;
-	AudioClip random20;
-	AudioClip AMB1;
-	AudioClip AMB2;
-	AudioClip WEIRD1;
-	AudioClip POS1;
-	AudioClip POS2;
-	AudioClip NEG1;
-	AudioClip NEG2;
-
-	AudioClip CLICK1;
-	AudioClip VALVE2;
-	AudioClip VALVEDONE2;
-	AudioClip POP;
-	AudioClip BEEPSHORT;
-	AudioClip BEEPSHORTDEEP;
-	AudioClip OPENSHORT;
-	AudioClip SHUTDOWN;
-	AudioClip LIFT4;
-	AudioClip DATABEEP;
-	AudioClip DATABEEPCLOSE;
-	AudioClip CRYSTAL;
-	AudioClip TYPING;
-	AudioClip MULTITOOL;
-
-	AudioClip SPIN1;
-	AudioClip DOOROPEN1;
 
 	AudioClip end;
 
-	AudioClip randomLAZER1;
-	AudioClip randomLAZER2;
-	AudioClip randomLAZER3;
-	AudioClip randomLAZER4;
 	/// <summary>
 	/// Random.Range with integers excludes the maximum, so 5 gives choices 1 to 4, one per lazer
 	/// clip.
@@ -60,11 +29,6 @@ public class audiomanager : MonoBehaviour
 	int randomLAZERMAX = 5;
 	int randomLAZERCHOICE = 1;
 
-	AudioClip randomLAZERHIT1;
-	AudioClip randomLAZERHIT2;
-	AudioClip randomLAZERHIT3;
-	AudioClip randomLAZERHIT4;
-	AudioClip randomLAZERHIT5;
 	/// <summary>
 	/// With a maximum of 6, choices run from 1 to 5, matching the five hit clips. A new clip needs
 	/// this raised by one.
@@ -162,203 +126,10 @@ public class audiomanager : MonoBehaviour
 		SFXCHANNEL.PlayOneShot(SWITCH1);
 	}
 
-	public void PLAY20()
-	{
-		SFXCHANNEL.PlayOneShot(random20);
-	}
-
-	public void playAMBIENCE1()
-	{
-		SFXCHANNEL.PlayOneShot(AMB1);
-	}
-
-	public void playAMBIENCE2()
-	{
-		SFXCHANNEL.PlayOneShot(AMB2);
-	}
-
-	public void playWEIRD()
-	{
-		SFXCHANNEL.PlayOneShot(WEIRD1);
-	}
-
-	public void playPOS()
-	{
-		SFXCHANNEL.PlayOneShot(POS1);
-	}
-
-	public void playPOS2()
-	{
-		SFXCHANNEL.PlayOneShot(POS2);
-	}
-
-	public void playNEG()
-	{
-		SFXCHANNEL.PlayOneShot(NEG1);
-	}
-
-	public void playNEG2()
-	{
-		SFXCHANNEL.PlayOneShot(NEG2);
-	}
-
-	public void playCLICK1()
-	{
-		SFXCHANNEL.PlayOneShot(CLICK1);
-	}
-
-	public void playVALVE2()
-	{
-		SFXCHANNEL.PlayOneShot(VALVE2);
-	}
-
-	public void playVALVEDONE2()
-	{
-		SFXCHANNEL.PlayOneShot(VALVEDONE2);
-	}
-
-	public void playPOP()
-	{
-		SFXCHANNEL.PlayOneShot(POP);
-	}
-
-	public void playBEEPSHORT()
-	{
-		SFXCHANNEL.PlayOneShot(BEEPSHORT);
-	}
-
-	public void playBEEPSHORTDEEP()
-	{
-		SFXCHANNEL.PlayOneShot(BEEPSHORTDEEP);
-	}
-
-	public void playOPENSHORT()
-	{
-		SFXCHANNEL.PlayOneShot(OPENSHORT);
-	}
-
-	public void playSHUTDOWN()
-	{
-		SFXCHANNEL.PlayOneShot(SHUTDOWN);
-	}
-
-	public void playLIFT4()
-	{
-		SFXCHANNEL.PlayOneShot(LIFT4);
-	}
-
-	public void playDATABEEP()
-	{
-		SFXCHANNEL.PlayOneShot(DATABEEP);
-	}
-
-	public void playDATABEEPCLOSE()
-	{
-		SFXCHANNEL.PlayOneShot(DATABEEPCLOSE);
-	}
-
-	public void playCRYSTAL()
-	{
-		SFXCHANNEL.PlayOneShot(CRYSTAL);
-	}
-
-	public void playTYPE()
-	{
-		SFXCHANNEL.PlayOneShot(TYPING);
-	}
-
-	public void playMULTITOOL()
-	{
-		SFXCHANNEL.PlayOneShot(MULTITOOL);
-	}
-
-	public void playSPIN1()
-	{
-		SFXCHANNEL.PlayOneShot(SPIN1);
-	}
-
-	public void playDOOROPEN1()
-	{
-		SFXCHANNEL.PlayOneShot(DOOROPEN1);
-	}
-
 	public void PLAYENDFX()
 	{
 		SFXCHANNEL.PlayOneShot(end);
 	}
-
-	public void playLAZER1()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZER1);
-	}
-
-	public void playLAZER2()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZER2);
-	}
-
-	public void playLAZER3()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZER3);
-	}
-
-	public void playLAZER4()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZER4);
-	}
-
-	/// <summary>
-	/// Picks one of the four lazer clips with equal chance. Each branch must stay in step with
-	/// randomLAZERMAX.
-	/// </summary>
-	public void PLAYRANDOMLAZER()
-	{
-		randomLAZERCHOICE = Random.Range(1, randomLAZERMAX);
-
-		if(randomLAZERCHOICE == 1)
-		{
-			playLAZER1();
-		}
-		else if(randomLAZERCHOICE == 2)
-		{
-			playLAZER2();
-		}
-		else if(randomLAZERCHOICE == 3)
-		{
-			playLAZER3();
-		}
-		else if(randomLAZERCHOICE == 4)
-		{
-			playLAZER4();
-		}
-	}
-
-
-	public void playLAZERHIT1()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZERHIT1);
-	}
-
-	public void playLAZERHIT2()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZERHIT2);
-	}
-
-	public void playLAZERHIT3()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZERHIT3);
-	}
-
-	public void playLAZERHIT4()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZERHIT4);
-	}
-
-	public void playLAZERHIT5()
-	{
-		SFXCHANNEL.PlayOneShot(randomLAZERHIT5);
-	}
-
 
 	/// <summary>
 	/// Picks one of the five intro clips, which are stored in the randomLAZERHIT fields.

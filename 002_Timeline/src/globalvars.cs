@@ -6,11 +6,9 @@ using UnityEngine.SceneManagement;
 /// Shared game state on the "ROOT" object; other scripts read and write these fields directly
 /// rather than through methods.
 /// </summary>
-public class globalvars : MonoBehaviour
+public partial class globalvars : MonoBehaviour
 {
 
-	public string versionnumber = "1.0";
-	string linkurl			= "http://www.zalvevio.com";
 	public int DEBUGON 		= 1;
 	public int GOOGLE 		= 1;
 
@@ -24,26 +22,15 @@ public class globalvars : MonoBehaviour
 	public string LOOKINGAT = string.Empty;
 	public string DESC = string.Empty;
 	public string TEXTMESSAGE = string.Empty;
-	public int TEXTMESSAGETIME;
 
 	public audiomanager AUDIO;
 	
-	public bool TESTING;
-	public int DEMO;
-	public int counter;
-	public maincontroller MAINCONTROLLER;
 	public int ONFLOOR;
 	public int ENEMYMODE;
 	public int GAMECOMPLETED;
 	
-	public int isTOUCHING;
-	public GameObject HITOBJECT;
-	public float MOUSESPEED;
 	public int JUMPING;
 	public int PRESSING;
-	public bool quitting;
-	public int datapadclicked;
-	public int terminalclicked;
 	
 	public int livesused;
 	public int signdone;
@@ -66,38 +53,14 @@ public class globalvars : MonoBehaviour
 	
 	public float timeLEFT;
 	public float totaltime;
-	public int UIopen;
 	
-	public GameObject PLAYER;
-	public GameObject TARGET;
-	public GameObject levelintro;
-	public int score;
-	public int bonus;
-	public int muted;
-	public bool carryingsomething;
-	public int terminal1done;
-	public int terminal2done;
-	public int terminal3done;
-	public int terminal4done;
 	public int terminaldooropened;
-	public int LOCK1DONE;
 	public int GENERATORSWITCHES;
 	
 	public int GENERATORON;
 	public int COMPUTERON;
 	public int SPARKSDONE;
 	
-	public int crystalsgot;
-	public int crystal1got;
-	public int crystal2got;
-	public int crystal3got;
-	public int crystal4got;
-	public int crystal5got;
-	public int crystal6got;
-	public int crystal7got;
-	public int crystal8got;
-	public int crystal9got;
-	public int crystal10got;
 	public int ALIVE 		= 1;
 	public int GASON 		= 1;
 	public float timeTOTAL = 120f;
@@ -127,31 +90,6 @@ public class globalvars : MonoBehaviour
 	public int toolow = -50;
 	
 
-	/// <summary>
-	/// Passes the item mode on to the player's controller, which is only found if a "PLAYER" object
-	/// exists at Start.
-	/// </summary>
-	public void SETMODE(int num)
-	{
-		MAINCONTROLLER.SETITEMMODE(num);
-	}
-	void Start()
-	{
-		AUDIO = GameObject.Find("ROOT").GetComponent<audiomanager>();
-		if(GameObject.Find("PLAYER")!= null)
-		{
-			MAINCONTROLLER = GameObject.Find("PLAYER").GetComponent<maincontroller>();
-		}
-		// Restores saved settings and progress; the defaults apply on a fresh install or after
-		// RESETALLVARS.
-		muted = PlayerPrefs.GetInt("muted",0);
-		score = PlayerPrefs.GetInt("score", 0);
-		currentlevel = PlayerPrefs.GetInt("currentlevel", 1);
-		MOUSESPEED = PlayerPrefs.GetFloat("MOUSESPEED", 1f);
-		
-		AWARD1GOT = PlayerPrefs.GetInt("AWARD1GOT", 0);
-		AWARD2GOT = PlayerPrefs.GetInt("AWARD2GOT", 0);
-	}
 	public void AWARD1()
 	{
 		AWARD1GOT = 1;
@@ -168,34 +106,6 @@ public class globalvars : MonoBehaviour
 		PlayerPrefs.Save();
 		print("AWARD 2 GOT");
 		SHOWMESSAGE(3, "YOU UNLOCKED AWARD 2 - CHECK THE TITLE SCREEN FOR DETAILS");
-	}
-	public void RESETALLVARS()
-	{
-		print("ALL VARS DELETED");
-		// Wipes every saved key, including muted, score, level, mouse speed and awards, not just
-		// the counters reset below.
-		PlayerPrefs.DeleteAll();
-		livesused = 0;
-		crystalsgot = 0;
-		fusesgot = 0;
-		totaltime = 0;
-	}
-	public void startGAME()
-	{
-		print("START CLICKED");
-		setMOVE(true);
-		CLOSEUI();
-	}
-	/// <summary>
-	/// One switch for the timer, moving, looking and shooting so they are always paused and resumed
-	/// together.
-	/// </summary>
-	public void setMOVE(bool torf)
-	{
-		timeron = torf;
-		move = torf;
-		look = torf;
-		shoot = torf;
 	}
 	/// <summary>
 	/// Each call adds one to UIopen and pauses the enemy; every SHOWUI needs a matching CLOSEUI or
@@ -227,25 +137,6 @@ public class globalvars : MonoBehaviour
 		{
 			UIopen = 0;
 		}
-	}
-	public void SHOWSCORE(int scoretoshow)
-	{
-		score = score+scoretoshow;
-		// Kept so the score popup can read the amount just added, e.g. score 40 plus 10 leaves
-		// score 50 and bonus 10.
-		bonus = scoretoshow;
-		Instantiate(Resources.Load("UI/SCORETEXT") as GameObject);
-		PlayerPrefs.SetInt("score", score);
-		PlayerPrefs.Save();
-	}
-
-	public void SHOWMESSAGE(int tmt, string messagetext)
-	{
-		TEXTMESSAGE = messagetext;
-		// Read by the message UI, which is created next, so both values must be set before
-		// Instantiate.
-		TEXTMESSAGETIME = tmt;
-		Instantiate(Resources.Load("UI/UItextmessage") as GameObject);
 	}
 	public void SETCURRENTLEVEL(int levelnum)
 	{
@@ -298,19 +189,6 @@ public class globalvars : MonoBehaviour
 		print("SAVE CRYSTALS = "+crystalsgot);
 	}
 	
-	/// <summary>
-	/// Throws if no object named OBJECTNAME exists in the scene.
-	/// </summary>
-	public void SETPLAYERTO(string OBJECTNAME)
-	{
-		AUDIO.playGASP();
-		Vector3 temppos = new Vector3(0,0,0);
-		PLAYER = GameObject.Find("PLAYER");
-		TARGET = GameObject.Find(OBJECTNAME);
-		print("SET PLAYER TO "+TARGET);
-		temppos = TARGET.transform.position;
-		PLAYER.transform.position = temppos;
-	}
 	public void SETBURNERTO(string OBJECTNAME)
 	{
 		Vector3 temppos = new Vector3(0,0,0);
@@ -401,34 +279,5 @@ public class globalvars : MonoBehaviour
 			GameObject.Find("burner").GetComponent<AIBURNER>().theAgent.Resume();
 		}
 	}
-	public void LINKTOWEB(string address)
-	{
-		Application.OpenURL(address);
-	}
-	public void CLICKZALVEVIO()
-	{
-		Application.OpenURL("http://www.zalvevio.com");
-	}
-	/// <summary>
-	/// The first focus event only sets counter; from then on, regaining focus locks the cursor
-	/// again when no UI is open.
-	/// </summary>
-	void OnApplicationFocus(bool focus)
-    {
-        //check we have started
-        if(counter >=1 && currentlevel >=1)
-        {
-            print("BACK IN FOCUS");
-            if(UIopen == 0)
-            {
-                Cursor.lockState = CursorLockMode.Locked;
-                mouseactive=false;
-            }
-        }
-        if(counter == 0)
-        {
-            counter = 1;
-        }
-    }
 
 }

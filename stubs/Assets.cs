@@ -1,0 +1,191 @@
+// Stand-in for the Unity engine: PlayerPrefs (kept in a file), Resources (read from the project's
+// Resources folder) and the SceneManager (scenes built by builders that the host registers).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> values;
+
+		/// <summary>The file they are kept in: the setting PLAYERPREFS_FILE, else playerprefs.txt in the working folder.</summary>
+		public static string FilePath { get { return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.txt"; } }
+
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (values == null)
+				{
+					values = new Dictionary<string, string>();
+					if (File.Exists(FilePath))
+						foreach (string line in File.ReadAllLines(FilePath))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab > 0) values[line.Substring(0, tab)] = line.Substring(tab + 1);
+						}
+				}
+				return values;
+			}
+		}
+
+		/// <summary>Host side: forgets what is in memory, so the next read comes from the file again.</summary>
+		public static void Reload() { values = null; }
+
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int d) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : d; }
+		public static float GetFloat(string key) { return GetFloat(key, 0); }
+		public static float GetFloat(string key, float d) { string v; float f; return Values.TryGetValue(key, out v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : d; }
+		public static string GetString(string key, string d = "") { string v; return Values.TryGetValue(key, out v) ? v : d; }
+		public static void SetInt(string key, int v) { Values[key] = v.ToString(CultureInfo.InvariantCulture); }
+		public static void SetFloat(string key, float v) { Values[key] = v.ToString("R", CultureInfo.InvariantCulture); }
+		public static void SetString(string key, string v) { Values[key] = v; }
+		public static void DeleteKey(string key) { Values.Remove(key); }
+		public static void DeleteAll() { Values.Clear(); }
+		public static void Save() { File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value)); }
+	}
+
+	public class AudioClip : Object { }
+
+	public static class Resources
+	{
+		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+		static readonly string[] audio = { ".wav", ".ogg", ".mp3" };
+
+		/// <summary>The Resources folder: the setting UNITY_RESOURCES, else the nearest Resources folder above the program.</summary>
+		public static string Folder
+		{
+			get
+			{
+				string set = Environment.GetEnvironmentVariable("UNITY_RESOURCES");
+				if (set != null) return set;
+				foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+					for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+						if (Directory.Exists(Path.Combine(d.FullName, "Resources"))) return Path.Combine(d.FullName, "Resources");
+				return "Resources";
+			}
+		}
+
+		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
+		public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
+
+		/// <summary>A prefab (PATH.prefab, JSON) as a template, or an audio file as a clip named by the path; else null.</summary>
+		public static Object Load(string path)
+		{
+			Object o;
+			if (loaded.TryGetValue(path, out o) && o) return o;
+			string file = Path.Combine(Folder, path);
+			if (File.Exists(file + ".prefab"))
+			{
+				GameObject template = null;
+				Engine.Build(() =>
+				{
+					using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file + ".prefab")))
+						template = Make(doc.RootElement, null);
+					foreach (Transform t in template.transform.Tree().Select(g => g.transform)) t.gameObject.asset = true;
+				});
+				o = template;
+			}
+			else if (audio.Any(e => File.Exists(file + e)))
+				o = new AudioClip { name = path };
+			else
+				return null;
+			return loaded[path] = o;
+		}
+
+		static GameObject Make(JsonElement e, Transform parent)
+		{
+			GameObject g = new GameObject(e.GetProperty("name").GetString());
+			g.asset = true;
+			JsonElement v;
+			if (e.TryGetProperty("tag", out v)) g.tag = v.GetString();
+			if (e.TryGetProperty("active", out v)) g.selfActive = v.GetBoolean();
+			g.transform.SetParent(parent, false);
+			if (e.TryGetProperty("components", out v))
+				foreach (JsonElement c in v.EnumerateArray())
+				{
+					Component made = g.AddComponent(FindType(c.GetProperty("type").GetString()));
+					foreach (JsonProperty p in c.EnumerateObject().Where(p => p.Name != "type")) Set(made, p.Name, p.Value);
+				}
+			if (e.TryGetProperty("children", out v))
+				foreach (JsonElement c in v.EnumerateArray()) Make(c, g.transform);
+			return g;
+		}
+
+		internal static Type FindType(string name)
+		{
+			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+				foreach (string ns in new[] { "", "UnityEngine.", "UnityEngine.UI.", "UnityEngine.AI." })
+				{
+					Type t = a.GetType(ns + name);
+					if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
+				}
+			throw new TypeLoadException("No component type " + name);
+		}
+
+		static void Set(object target, string name, JsonElement value)
+		{
+			FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
+			Type type = f != null ? f.FieldType : p.PropertyType;
+			object v = type == typeof(string) ? value.GetString()
+				: type == typeof(bool) ? value.GetBoolean()
+				: type == typeof(Vector3) ? new Vector3(value[0].GetSingle(), value[1].GetSingle(), value[2].GetSingle())
+				: Convert.ChangeType(value.GetDouble(), type, CultureInfo.InvariantCulture);
+			if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
+		}
+	}
+}
+
+namespace UnityEngine.SceneManagement
+{
+	public struct Scene
+	{
+		public int buildIndex;
+		public string name;
+	}
+
+	public static class SceneManager
+	{
+		static readonly List<KeyValuePair<Scene, Action>> scenes = new List<KeyValuePair<Scene, Action>>();
+		static Scene active = new Scene { buildIndex = -1, name = "" };
+		static Scene? next;
+
+		/// <summary>Host side: the builder that makes the scene of this index and name when it loads.</summary>
+		public static void Register(int buildIndex, string name, Action build)
+		{
+			scenes.Add(new KeyValuePair<Scene, Action>(new Scene { buildIndex = buildIndex, name = name }, build));
+		}
+
+		public static Scene GetActiveScene() { return active; }
+
+		public static void LoadScene(int buildIndex) { Request(scenes.Select(s => s.Key).Where(s => s.buildIndex == buildIndex), buildIndex.ToString()); }
+		public static void LoadScene(string name) { Request(scenes.Select(s => s.Key).Where(s => s.name == name), name); }
+
+		static void Request(IEnumerable<Scene> found, string what)
+		{
+			if (!found.Any()) Debug.Log("Scene '" + what + "' couldn't be loaded because it has not been added to the build settings");
+			else next = found.First();
+		}
+
+		internal static void LoadPending()
+		{
+			if (next == null) return;
+			Scene s = next.Value;
+			next = null;
+			Engine.ClearScene();
+			active = s;
+			Time.timeSinceLevelLoad = 0;
+			Engine.Build(scenes.First(p => p.Key.buildIndex == s.buildIndex).Value);
+		}
+
+		internal static void Reset() { scenes.Clear(); next = null; active = new Scene { buildIndex = -1, name = "" }; }
+	}
+}

@@ -1,0 +1,209 @@
+// Stand-in for the Unity engine: objects, components, behaviours and messages (only what the scripts call).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+
+	public class Object
+	{
+		internal bool destroyed;
+		string objectName = "";
+
+		public virtual string name { get { return objectName; } set { objectName = value; } }
+
+		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = IsNull(a), bn = IsNull(b);
+			return an || bn ? an && bn : ReferenceEquals(a, b);
+		}
+
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return !IsNull(o); }
+		public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && IsNull(this); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
+		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
+		public static void DontDestroyOnLoad(Object obj) { Engine.GameObjectOf(obj).keep = true; }
+
+		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+
+		public static Object Instantiate(Object original)
+		{
+			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject copy = Engine.Clone(Engine.GameObjectOf(original), null);
+			return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
+		}
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object o = Instantiate(original);
+			Transform t = Engine.GameObjectOf(o).transform;
+			t.position = position;
+			t.rotation = rotation;
+			return o;
+		}
+
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+
+		public static Object Instantiate(Object original, Transform parent)
+		{
+			Object o = Instantiate(original);
+			Engine.GameObjectOf(o).transform.SetParent(parent, false);
+			return o;
+		}
+	}
+
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool selfActive = true, keep, asset;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+
+		public GameObject(string name, params Type[] types)
+		{
+			this.name = name;
+			AddComponent(typeof(Transform));
+			Engine.Add(this);
+			foreach (Type t in types) AddComponent(t);
+		}
+
+		public Transform transform { get { return (Transform)components[0]; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return selfActive; } }
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				for (Transform t = transform; t != null; t = t.parent) if (!t.gameObject.selfActive) return false;
+				return true;
+			}
+		}
+
+		public void SetActive(bool value)
+		{
+			selfActive = value;
+			if (value) Engine.Wake(this);
+		}
+
+		public bool CompareTag(string t) { return tag == t; }
+
+		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
+		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
+		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
+
+		public T GetComponentInChildren<T>()
+		{
+			foreach (GameObject g in transform.Tree()) { T c = g.GetComponent<T>(); if (c != null && g.activeInHierarchy) return c; }
+			return default(T);
+		}
+
+		public T[] GetComponentsInChildren<T>() { return transform.Tree().SelectMany(g => g.GetComponents<T>()).ToArray(); }
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+		public Component AddComponent(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type);
+			c.gameObject = this;
+			components.Add(c);
+			Engine.Added(c);
+			return c;
+		}
+
+		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, object value) { SendMessage(method, value, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
+
+		public void SendMessage(string method, object value, SendMessageOptions options)
+		{
+			if (!Engine.Send(this, method, value) && options == SendMessageOptions.RequireReceiver)
+				Debug.Log("SendMessage " + method + " has no receiver on " + name);
+		}
+
+		public void SendMessageUpwards(string method) { SendMessageUpwards(method, null, SendMessageOptions.RequireReceiver); }
+		public void SendMessageUpwards(string method, object value) { SendMessageUpwards(method, value, SendMessageOptions.RequireReceiver); }
+
+		public void SendMessageUpwards(string method, object value, SendMessageOptions options)
+		{
+			bool taken = false;
+			for (Transform t = transform; t != null; t = t.parent) taken |= Engine.Send(t.gameObject, method, value);
+			if (!taken && options == SendMessageOptions.RequireReceiver)
+				Debug.Log("SendMessageUpwards " + method + " has no receiver on " + name);
+		}
+
+		public static GameObject Find(string name)
+		{
+			if (name.Contains("/"))
+			{
+				string[] parts = name.Trim('/').Split('/');
+				GameObject top = Engine.Scene().FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy);
+				Transform t = top == null ? null : top.transform;
+				for (int i = 1; i < parts.Length && t != null; i++) t = t.Find(parts[i]);
+				return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+			}
+			return Engine.Scene().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+		}
+
+		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Scene().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
+	}
+
+	public class Component : Object
+	{
+		public GameObject gameObject { get; internal set; }
+		public Transform transform { get { return gameObject.transform; } }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public bool CompareTag(string t) { return gameObject.tag == t; }
+		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
+		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+		public void SendMessage(string method) { gameObject.SendMessage(method); }
+		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
+		public void SendMessage(string method, object value, SendMessageOptions options) { gameObject.SendMessage(method, value, options); }
+		public void SendMessageUpwards(string method) { gameObject.SendMessageUpwards(method); }
+		public void SendMessageUpwards(string method, object value) { gameObject.SendMessageUpwards(method, value); }
+		public void SendMessageUpwards(string method, object value, SendMessageOptions options) { gameObject.SendMessageUpwards(method, value, options); }
+	}
+
+	public class Behaviour : Component
+	{
+		public bool enabled = true;
+		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
+	}
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+
+		public static void print(object message) { Debug.Log(message); }
+		public void Invoke(string method, float time) { Engine.Invoke(this, method, time, -1); }
+		public void InvokeRepeating(string method, float time, float repeat) { Engine.Invoke(this, method, time, repeat); }
+		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
+		public void CancelInvoke(string method) { Engine.CancelInvoke(this, method); }
+		public bool IsInvoking(string method) { return Engine.IsInvoking(this, method); }
+	}
+}
