@@ -148,7 +148,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, Mathf.Infinity); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, direction), out hit, maxDistance); }
 
-		/// <summary>The nearest enabled collider the ray meets within the distance (a ray starting inside a box meets it where it leaves).</summary>
+		/// <summary>The nearest enabled collider the ray meets within the distance (a box the ray starts inside is not met).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit();
@@ -167,8 +167,8 @@ namespace UnityEngine
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (miss || far < near || far < 0) continue;
-				float t = near >= 0 ? near : far;
+				if (miss || far < near || near < 0) continue;
+				float t = near;
 				if (t <= best)
 				{
 					best = t;
