@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -86,24 +87,14 @@ namespace UnityEngine
 		public Vector3 velocity { get; private set; }
 		internal override Vector3 Extent { get { return new Vector3(radius * 2, height, radius * 2); } }
 
-		/// <summary>Moves axis by axis; a move that would run into a solid collider is stopped there.</summary>
+		/// <summary>Moves axis by axis; a move that runs into a solid collider stops against it.</summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
 			CollisionFlags flags = CollisionFlags.None;
 			Vector3 start = transform.position;
 			for (int axis = 0; axis < 3; axis++)
-			{
-				if (motion[axis] == 0) continue;
-				Vector3 p = transform.position;
-				p[axis] += motion[axis];
-				transform.position = p;
-				if (Physics.Solids().Any(c => c != this && !c.gameObject.transform.IsChildOf(transform) && Physics.Overlap(this, c)))
-				{
-					p[axis] -= motion[axis];
-					transform.position = p;
+				if (motion[axis] != 0 && Physics.Sweep(this, axis, motion[axis]) != null)
 					flags |= axis == 1 ? (motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above) : CollisionFlags.Sides;
-				}
-			}
 			isGrounded = (flags & CollisionFlags.Below) != 0;
 			velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
 			return flags;
@@ -113,8 +104,8 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static readonly HashSet<KeyValuePair<Collider, Collider>> ignored = new HashSet<KeyValuePair<Collider, Collider>>();
-		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+		static readonly HashSet<KeyValuePair<Collider, Collider>> ignored = new HashSet<KeyValuePair<Collider, Collider>>(Pairs.Same);
+		static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>(Pairs.Same);
 
 		internal static IEnumerable<Collider> All()
 		{
@@ -123,26 +114,60 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Solids() { return All().Where(c => !c.isTrigger); }
 
-		internal static bool Overlap(Collider a, Collider b)
+		/// <summary>True when the boxes overlap by more than margin (a negative margin lets boxes that touch count).</summary>
+		internal static bool Overlap(Collider a, Collider b, float margin = 1e-4f)
 		{
 			if (Ignored(a, b)) return false;
 			Vector3 amin, amax, bmin, bmax;
 			a.Box(out amin, out amax); b.Box(out bmin, out bmax);
-			const float e = 1e-4f;
-			return amin.x < bmax.x - e && bmin.x < amax.x - e && amin.y < bmax.y - e && bmin.y < amax.y - e && amin.z < bmax.z - e && bmin.z < amax.z - e;
+			for (int i = 0; i < 3; i++)
+				if (amin[i] >= bmax[i] - margin || bmin[i] >= amax[i] - margin) return false;
+			return true;
 		}
 
-		static bool Ignored(Collider a, Collider b)
+		/// <summary>A collider and the colliders above or below it in its hierarchy do not meet.</summary>
+		static bool Related(Collider a, Collider b) { return a.transform.IsChildOf(b.transform) || b.transform.IsChildOf(a.transform); }
+
+		/// <summary>Moves the collider's object along one axis in steps no longer than half its size; the first solid
+		/// collider it runs into (one it was not already inside) stops it against that box, and is returned.</summary>
+		internal static Collider Sweep(Collider own, int axis, float amount)
 		{
-			return ignored.Contains(new KeyValuePair<Collider, Collider>(a, b)) || ignored.Contains(new KeyValuePair<Collider, Collider>(b, a));
+			Vector3 min, max, bmin, bmax;
+			own.Box(out min, out max);
+			int n = (int)Math.Min(1000, Math.Ceiling(Math.Abs(amount) / Math.Max((max[axis] - min[axis]) * 0.5f, 1e-3f)));
+			float step = amount / n;
+			List<Collider> solids = Solids().Where(c => !Related(own, c)).ToList();
+			for (int i = 0; i < n; i++)
+			{
+				List<Collider> inside = solids.Where(c => Overlap(own, c)).ToList();
+				Vector3 p = own.transform.position;
+				p[axis] += step;
+				own.transform.position = p;
+				own.Box(out min, out max);
+				Collider hit = null;
+				float back = 0;
+				foreach (Collider c in solids.Where(c => !inside.Contains(c) && Overlap(own, c)))
+				{
+					c.Box(out bmin, out bmax);
+					float depth = Math.Min(Math.Abs(step), step > 0 ? max[axis] - bmin[axis] : bmax[axis] - min[axis]);
+					if (hit == null || depth > back) { hit = c; back = depth; }
+				}
+				if (hit == null) continue;
+				p[axis] -= Math.Sign(step) * back;
+				own.transform.position = p;
+				return hit;
+			}
+			return null;
 		}
+
+		static bool Ignored(Collider a, Collider b) { return ignored.Contains(new KeyValuePair<Collider, Collider>(a, b)); }
 
 		public static void IgnoreCollision(Collider a, Collider b) { IgnoreCollision(a, b, true); }
 
 		public static void IgnoreCollision(Collider a, Collider b, bool ignore)
 		{
 			if (ignore) ignored.Add(new KeyValuePair<Collider, Collider>(a, b));
-			else { ignored.Remove(new KeyValuePair<Collider, Collider>(a, b)); ignored.Remove(new KeyValuePair<Collider, Collider>(b, a)); }
+			else ignored.Remove(new KeyValuePair<Collider, Collider>(a, b));
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, Mathf.Infinity); }
@@ -178,36 +203,48 @@ namespace UnityEngine
 			return hit.collider != null;
 		}
 
-		static bool Body(Collider c) { return c is CharacterController || c.gameObject.GetComponent<Rigidbody>() != null; }
-
-		/// <summary>One fixed step: moves the Rigidbodies (a solid one that runs into a solid collider stops), then sends the messages.</summary>
+		/// <summary>One fixed step: moves the Rigidbodies (a solid one stops against a solid collider on that axis), then
+		/// sends enter and exit messages: for triggers that overlap a Rigidbody or CharacterController, and for solid boxes
+		/// that touch when one has a Rigidbody.</summary>
 		internal static void Simulate(float dt)
 		{
 			foreach (Rigidbody r in Engine.Scene().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => !r.destroyed && !r.isKinematic).ToList())
 			{
 				if (r.useGravity) r.velocity += gravity * dt;
-				Vector3 before = r.transform.position;
-				r.transform.position = before + r.velocity * dt;
+				Vector3 move = r.velocity * dt;
 				Collider own = r.gameObject.GetComponent<Collider>();
-				if (own != null && !own.isTrigger && Solids().Any(c => c != own && c.gameObject != r.gameObject && Overlap(own, c)))
-				{
-					Collider into = Solids().First(c => c != own && c.gameObject != r.gameObject && Overlap(own, c));
-					if (!touching.Contains(new KeyValuePair<Collider, Collider>(own, into)) && !touching.Contains(new KeyValuePair<Collider, Collider>(into, own)))
-						Message(own, into, true);
-					r.transform.position = before;
-					r.velocity = Vector3.zero;
-				}
+				if (own == null || own.isTrigger || !own.enabled) r.transform.position += move;
+				else
+					for (int axis = 0; axis < 3; axis++)
+						if (move[axis] != 0 && Sweep(own, axis, move[axis]) != null) r.velocity[axis] = 0;
 			}
 			List<Collider> all = All().ToList();
-			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+			HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>(Pairs.Same);
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
-					if (all[i].gameObject != all[j].gameObject && (Body(all[i]) || Body(all[j])) && Overlap(all[i], all[j]))
-						now.Add(new KeyValuePair<Collider, Collider>(all[i], all[j]));
+				{
+					Collider a = all[i], b = all[j];
+					if (Related(a, b)) continue;
+					bool meet = a.isTrigger || b.isTrigger
+						? (a is CharacterController || b is CharacterController || a.attachedRigidbody != null || b.attachedRigidbody != null) && Overlap(a, b)
+						: (a.attachedRigidbody != null || b.attachedRigidbody != null) && Overlap(a, b, -1e-3f);
+					if (meet) now.Add(new KeyValuePair<Collider, Collider>(a, b));
+				}
 			foreach (KeyValuePair<Collider, Collider> p in now.Where(p => !touching.Contains(p)).ToList()) Message(p.Key, p.Value, true);
 			foreach (KeyValuePair<Collider, Collider> p in touching.Where(p => !now.Contains(p)).ToList())
 				if (!p.Key.destroyed && !p.Value.destroyed) Message(p.Key, p.Value, false);
 			touching = now;
+		}
+
+		/// <summary>Pairs of colliders as the same objects, in either order.</summary>
+		class Pairs : IEqualityComparer<KeyValuePair<Collider, Collider>>
+		{
+			internal static readonly Pairs Same = new Pairs();
+			public bool Equals(KeyValuePair<Collider, Collider> x, KeyValuePair<Collider, Collider> y)
+			{
+				return ReferenceEquals(x.Key, y.Key) && ReferenceEquals(x.Value, y.Value) || ReferenceEquals(x.Key, y.Value) && ReferenceEquals(x.Value, y.Key);
+			}
+			public int GetHashCode(KeyValuePair<Collider, Collider> p) { return RuntimeHelpers.GetHashCode(p.Key) ^ RuntimeHelpers.GetHashCode(p.Value); }
 		}
 
 		static void Message(Collider a, Collider b, bool enter)
