@@ -229,8 +229,10 @@ public class LevelObjectTests : World
 			door = Zone("door", 0, 10).AddComponent<opendoor>();
 			door1 = Zone("door1", 10, 0).AddComponent<opendoor1>();
 			new GameObject("console", typeof(Text), typeof(unlockdoor1));
+			Box("crate", 0.4f, 0, 10, typeof(Rigidbody));
 		});
 		Frames(1);
+		Assert.False(door.dooropen);
 		foreach (Vector3 at in new[] { new Vector3(0, 0, 10), Vector3.zero, new Vector3(0, 0, 10), new Vector3(10, 0, 0), Vector3.zero })
 		{
 			Player.position = at;
@@ -271,6 +273,30 @@ public class LevelObjectTests : World
 		Player.position = new Vector3(0, -60, 0);
 		Frames(1);
 		Assert.Equal(5, Player.position.x, 3);
+	}
+
+	[Fact]
+	public void AKeptZonePlaysOnEachPlayerEntryOnlyAndTheLastCheckpointWins()
+	{
+		globalvars g = Level(() =>
+		{
+			playambient zone = Zone("zone", 0, 10).AddComponent<playambient>();
+			zone.randomlow = zone.randomhigh = 1;
+			zone.DONTDELETE = zone.EVENTPOSITIVE2 = zone.STARTPOS2 = zone.STARTPOS3 = true;
+			Box("crate", 0.4f, 0, 10, typeof(Rigidbody)).GetComponent<Rigidbody>().useGravity = false;
+		});
+		Seconds(1.1f);
+		Assert.Empty(Sfx.Played);
+		for (int i = 0; i < 2; i++)
+		{
+			Player.position = new Vector3(0, 0, 10);
+			Seconds(1.1f);
+			Player.position = Vector3.zero;
+			Frames(2);
+		}
+		Assert.Equal(2, Plays("SFX/SFX-eventpositive2"));
+		Assert.Equal(3, g.STARTPOS);
+		Assert.NotNull(GameObject.Find("zone"));
 	}
 
 	/// <summary>The HUD texts, the description line, the timer and the frame counter, as the level has them.</summary>
