@@ -37,30 +37,37 @@ namespace UnityEngine.Playables
 		public IExposedPropertyTable GetResolver() { return resolver; }
 	}
 
+	/// <summary>A node of the graph: its number of inputs (a track mixer has one per clip) and its behaviour.</summary>
 	public struct Playable
 	{
-		internal object handle;
-		public int GetInputCount() { return ((IPlayable)handle).InputCount; }
-	}
+		internal class Node { public int inputs; public PlayableBehaviour behaviour; }
+		internal Node node;
 
-	interface IPlayable { int InputCount { get; set; } }
+		public static Playable Create(PlayableGraph graph, int inputCount = 0) { return new Playable { node = new Node { inputs = inputCount } }; }
+		public bool IsNull() { return node == null; }
+		public int GetInputCount() { return node == null ? 0 : node.inputs; }
+		public void SetInputCount(int count) { node.inputs = count; }
+		public Type GetPlayableType() { return node == null || node.behaviour == null ? null : node.behaviour.GetType(); }
+	}
 
 	public class PlayableBehaviour { }
 
+	/// <summary>A playable whose behaviour is a script of type T.</summary>
 	public struct ScriptPlayable<T> where T : PlayableBehaviour, new()
 	{
-		class Node : IPlayable { public int InputCount { get; set; } public T behaviour = new T(); }
-		Node node;
+		Playable playable;
 
-		public static ScriptPlayable<T> Create(PlayableGraph graph, int inputCount)
+		public static ScriptPlayable<T> Create(PlayableGraph graph, int inputCount = 0)
 		{
-			return new ScriptPlayable<T> { node = new Node { InputCount = inputCount } };
+			Playable p = Playable.Create(graph, inputCount);
+			p.node.behaviour = new T();
+			return new ScriptPlayable<T> { playable = p };
 		}
 
-		public void SetInputCount(int count) { node.InputCount = count; }
-		public int GetInputCount() { return node.InputCount; }
-		public T GetBehaviour() { return node.behaviour; }
-		public static implicit operator Playable(ScriptPlayable<T> p) { return new Playable { handle = p.node }; }
+		public void SetInputCount(int count) { playable.SetInputCount(count); }
+		public int GetInputCount() { return playable.GetInputCount(); }
+		public T GetBehaviour() { return (T)playable.node.behaviour; }
+		public static implicit operator Playable(ScriptPlayable<T> p) { return p.playable; }
 	}
 
 	public class PlayableAsset : ScriptableObject { }
@@ -68,17 +75,22 @@ namespace UnityEngine.Playables
 
 namespace UnityEngine
 {
-	public class ScriptableObject : Object { }
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
+	}
 
-	/// <summary>A reference to a scene object by name, answered by the graph's resolver.</summary>
+	/// <summary>A reference to a scene object by name, answered by the graph's resolver, else its default value.</summary>
 	public struct ExposedReference<T> where T : Object
 	{
 		public string exposedName;
+		public Object defaultValue;
 
 		public T Resolve(Playables.IExposedPropertyTable resolver)
 		{
-			bool valid;
-			return resolver == null ? null : resolver.GetReferenceValue(exposedName, out valid) as T;
+			bool valid = false;
+			Object found = resolver == null ? null : resolver.GetReferenceValue(exposedName, out valid);
+			return (valid ? found : defaultValue) as T;
 		}
 	}
 }
@@ -99,7 +111,7 @@ namespace UnityEngine.Timeline
 
 	public class TimelineClip
 	{
-		public object asset;
+		public Object asset;
 		public string displayName;
 	}
 
@@ -108,7 +120,7 @@ namespace UnityEngine.Timeline
 		/// <summary>The track's clips (the host adds them).</summary>
 		public readonly List<TimelineClip> clips = new List<TimelineClip>();
 		public IEnumerable<TimelineClip> GetClips() { return clips; }
-		public virtual Playables.Playable CreateTrackMixer(Playables.PlayableGraph graph, GameObject go, int inputCount) { return new Playables.Playable(); }
+		public virtual Playables.Playable CreateTrackMixer(Playables.PlayableGraph graph, GameObject go, int inputCount) { return Playables.Playable.Create(graph, inputCount); }
 	}
 }
 
