@@ -97,8 +97,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Timeline
 {
-	public enum TrackBindingFlags { None, All }
-
 	[AttributeUsage(AttributeTargets.Class)] public class TrackClipTypeAttribute : Attribute { public TrackClipTypeAttribute(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class TrackMediaTypeAttribute : Attribute { public TrackMediaTypeAttribute(TimelineAsset.MediaType t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class TrackBindingTypeAttribute : Attribute { public TrackBindingTypeAttribute(Type t) { } }

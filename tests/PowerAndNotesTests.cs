@@ -250,6 +250,8 @@ public class PowerAndNotesTests : World
 		});
 		Frames(1);
 		Assert.Equal("MAINTENANCE TERMINAL 2", Find<Text>("titletext").text);
+		Seconds(6.2f);
+		Assert.Equal(new[] { 1f, 0.4f }, new[] { Find<Image>("BOX1").color.a, Find<Image>("BOX12").color.a });
 		for (int f = 0; f < 1200 && term; f++)
 		{
 			GameObject lit = Enumerable.Range(1, 12).Select(i => GameObject.Find("BOX" + i)).Single(b => b.GetComponent<Image>().color.a == 1);
@@ -263,22 +265,25 @@ public class PowerAndNotesTests : World
 	}
 
 	[Fact]
-	public void DatapadShowsItsLogAndClosesItsPanel()
+	public void DatapadShowsItsLogAndClosesItsPanelAndAnUnknownOneKeepsItsText()
 	{
 		Level();
-		g.datapadclicked = 7;
-		Engine.Build(() =>
+		foreach (int log in new[] { 7, 16 })
 		{
-			GameObject pad = Make("DATAPAD", null);
-			Make("DATATEXT", pad, typeof(Text));
-			Make("closepad", pad, typeof(datapadbasic));
-		});
-		Frames(1);
-		Assert.StartsWith("We have received orders", Find<Text>("DATATEXT").text);
-		Engine.Call(Find<datapadbasic>("closepad"), "CLOSEDATAPAD");
-		Frames(1);
-		Assert.Null(GameObject.Find("DATAPAD"));
-		Assert.Equal(new[] { "SFX/SFX-datapadbeep", "SFX/SFX-datapadbeepclose" }, Sfx.Played.Select(c => c.name));
+			g.datapadclicked = log;
+			Engine.Build(() =>
+			{
+				GameObject pad = Make("DATAPAD", null);
+				Make("DATATEXT", pad, typeof(Text)).GetComponent<Text>().text = "OLD";
+				Make("closepad", pad, typeof(datapadbasic));
+			});
+			Frames(1);
+			Assert.StartsWith(log == 7 ? "We have received orders" : "OLD", Find<Text>("DATATEXT").text);
+			Engine.Call(Find<datapadbasic>("closepad"), "CLOSEDATAPAD");
+			Frames(1);
+			Assert.Null(GameObject.Find("DATAPAD"));
+		}
+		Assert.Equal(new[] { "beep", "beepclose", "beepclose" }, Sfx.Played.Select(c => c.name.Substring(15)));
 	}
 
 	[Fact]
