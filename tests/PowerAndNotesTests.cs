@@ -30,7 +30,7 @@ public class PowerAndNotesTests : World
 
 	static int Played(string clip) { return Sfx.Played.Count(c => c.name.StartsWith(clip)); }
 
-	/// <summary>A player that walks along z through the given distance, a step each frame.</summary>
+	/// <summary>Walks the player along z by the given distance, a tenth each frame.</summary>
 	static void Walk(CharacterController cc, float z) { for (int i = 0; i < Math.Abs(z) * 10; i++) { cc.Move(new Vector3(0, 0, Math.Sign(z) * 0.1f)); Frames(1); } }
 
 	static CharacterController Player(float z)
