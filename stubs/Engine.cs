@@ -109,6 +109,7 @@ namespace UnityEngine
 			if (building > 0) return;
 			foreach (Component c in sleeping.ToList())
 			{
+				if (!sleeping.Contains(c)) continue; // already woken by a wake nested in an Awake or Main
 				GameObject g = c.gameObject;
 				if (c.destroyed || g.asset) { sleeping.Remove(c); continue; }
 				if (!g.activeInHierarchy) continue;
