@@ -44,27 +44,37 @@ public class TweenTests : World
 		Assert.True(Vector3.Angle(player.transform.position - cam.transform.position, cam.transform.forward) < 2);
 	}
 
-	[Fact]
-	public void LiftGoesUpOnAPressIgnoresPressesWhileMovingAndComesDownAfterFiveSeconds()
+	/// <summary>ROOT with aimatmouse, the main camera looking at the lift's switch, and a lift 3 up in 2 s.</summary>
+	static GameObject Lift(out globalvars g, out GameObject button)
 	{
-		globalvars g = Root(typeof(aimatmouse)).GetComponent<globalvars>();
-		GameObject lift = null, button = null;
+		globalvars vars = Root(typeof(aimatmouse)).GetComponent<globalvars>();
+		GameObject lift = null, b = null;
 		Engine.Build(() =>
 		{
-			g.ARM = new GameObject("ARM", typeof(Animation));
+			vars.ARM = new GameObject("ARM", typeof(Animation));
 			Obj("Main Camera", 0, 1, -3, typeof(Camera)).tag = "MainCamera";
 			lift = Obj("lift", 0, 0, 0, typeof(liftcontroller));
 			lift.GetComponent<liftcontroller>().MOVEBY = 3;
 			lift.GetComponent<liftcontroller>().TIME = 2;
-			button = Under(lift, Obj("LIFTSWITCH", 0, 1, 0, typeof(liftswitchpressed), typeof(BoxCollider)));
-			button.GetComponent<liftswitchpressed>().SWITCHID = 1;
+			b = Under(lift, Obj("LIFTSWITCH", 0, 1, 0, typeof(liftswitchpressed), typeof(BoxCollider)));
+			b.GetComponent<liftswitchpressed>().SWITCHID = 1;
 		});
+		g = vars;
+		button = b;
+		return lift;
+	}
+
+	static void Click() { Input.Hold("mouse 0"); Frames(1); Input.Release("mouse 0"); Frames(1); }
+
+	[Fact]
+	public void LiftGoesUpOnAPressIgnoresPressesWhileMovingAndComesDownAfterFiveSeconds()
+	{
+		globalvars g;
+		GameObject button, lift = Lift(out g, out button);
 		g.CLOSEUI();
 		Frames(2);
 		Assert.Equal("LIFTSWITCH", g.LOOKINGAT);
-		Input.Hold("mouse 0");
-		Frames(1);
-		Input.Release("mouse 0");
+		Click();
 		Seconds(1);
 		Assert.Equal(1.5f, lift.transform.position.y, 1);
 		Engine.Call(lift.GetComponent<liftcontroller>(), "SWITCHPRESSED");
@@ -79,6 +89,28 @@ public class TweenTests : World
 		Assert.Equal(0f, lift.transform.position.y, 3);
 		Assert.True(Logged("LIFT MOVE DOWN COMPLETED"));
 		Assert.Equal(2, Sfx.Played.Count(c => c.name == "SFX/SFX-lift4"));
+	}
+
+	[Fact]
+	public void LiftSwitchTakesOnlyAHandClickOnItWithNoPopUpOpen()
+	{
+		globalvars g;
+		GameObject button, lift = Lift(out g, out button);
+		Frames(2);
+		Click();
+		g.CLOSEUI();
+		Engine.Call(g, "RESETTOIDLEMULTITOOL");
+		Click();
+		Engine.Call(g, "RESETTOIDLE");
+		GameObject.Find("Main Camera").transform.eulerAngles = new Vector3(0, 90, 0);
+		Frames(1);
+		Click();
+		Assert.False(Logged("LIFT SWITCH PRESSED"));
+		GameObject.Find("Main Camera").transform.eulerAngles = Vector3.zero;
+		Frames(1);
+		Click();
+		Seconds(2.1f);
+		Assert.Equal(3f, lift.transform.position.y, 3);
 	}
 
 	[Fact]
@@ -233,6 +265,14 @@ public class TweenTests : World
 			Seconds(0.55f);
 			Assert.Equal(70f, cam.GetComponent<Camera>().fieldOfView, 3);
 			Assert.False((bool)t.cameramoving);
+			t.Camerashake(0.5f, 0.5f, 0f, 1f);
+			Seconds(0.5f);
+			Assert.True((bool)t.cameramoving && cam.transform.position != new Vector3(0, 1, 0));
+			Seconds(0.55f);
+			Assert.False((bool)t.cameramoving);
+			Near(new Vector3(0, 1, 0), cam.transform.position);
+			t.cameraFadeout(0.8f, 2f);
 		}
+		Assert.Equal(2, Debug.Lines.Count(l => l == "iTween camera fade to 0.8 over 2 s"));
 	}
 }
