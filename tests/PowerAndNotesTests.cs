@@ -139,12 +139,10 @@ public class PowerAndNotesTests : World
 	public void ScrewsCountOnceEachAndTheSignDropsAfterFour()
 	{
 		Level();
-		screw first = null;
 		Engine.Build(() =>
 		{
 			for (int i = 1; i <= 4; i++) Make("screw" + i, null, typeof(screw)).GetComponent<screw>().ID = i;
 			Make("thesign", null, typeof(Animator), typeof(signclick));
-			first = GameObject.Find("screw1").GetComponent<screw>();
 		});
 		Frames(1);
 		Press("screw1");
@@ -154,8 +152,7 @@ public class PowerAndNotesTests : World
 		Assert.Equal(0, g.signdone);
 		for (int i = 2; i <= 4; i++) Press("screw" + i);
 		Assert.Equal(4, Played("SFX/SFX-switch1"));
-		Engine.Call(first, "UNDONE");
-		Frames(1);
+		Seconds(1.1f);
 		Assert.Null(GameObject.Find("screw1"));
 		Press("thesign");
 		Assert.True(Find<Animator>("thesign").GetBool("signdropped"));

@@ -296,14 +296,11 @@ public class TitleAndLevelTests : World
 		Assert.Equal(0, g.UIopen);
 	}
 
-	/// <summary>A lever's quarter turn ends with TURNED, sent by the tween's oncomplete; while the tween
-	/// stand-in in this tree runs no tweens, it is sent here when the turn has not reported.</summary>
+	/// <summary>A lever's quarter turn ends with TURNED, sent by the tween's oncomplete.</summary>
 	static void Turn(globalvars g, string lever)
 	{
-		int before = Count("POS = ");
 		Press(g, lever);
 		Seconds(0.3f);
-		if (Count("POS = ") == before) Engine.Call(Find<SWITCH1control>(lever), "TURNED");
 	}
 
 	[Fact]
