@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: plain physics. Colliders are world boxes (rotation left aside); each
-// fixed step moves Rigidbodies and sends trigger and collision enter/exit messages when boxes start or
-// stop overlapping. Also Physics.Raycast, CharacterController and NavMeshAgent.
+// fixed step moves Rigidbodies (a solid one stops against a solid box) and sends trigger and collision
+// enter/exit messages when boxes start or stop overlapping (solid ones: touching). Also Physics.Raycast,
+// CharacterController and NavMeshAgent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
