@@ -40,7 +40,8 @@ static class Play
 
 	static void Level()
 	{
-		Make("ROOT", typeof(globalvars), typeof(audiomanager), typeof(HCONTROL), typeof(AudioSource));
+		// The level's floor flag, as the scene sets it: the burner catches the player only on the floor.
+		Make("ROOT", typeof(globalvars), typeof(audiomanager), typeof(HCONTROL), typeof(AudioSource)).GetComponent<globalvars>().ONFLOOR = 1;
 		Make("SFX", typeof(AudioSource));
 		Make("floor", null, 0, -0.5f, 0, typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(100, 1, 100);
 		Make("PLAYERSTART", null, 0, 1.05f, 0);
