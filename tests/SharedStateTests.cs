@@ -50,7 +50,12 @@ public class SharedStateTests : World
 		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
 		g.SHOWUI("UIloading");
 		Engine.Focus(true);
+		Engine.Focus(true);
 		Assert.Equal(CursorLockMode.None, Cursor.lockState);
+		g.CLOSEUI();
+		Cursor.lockState = CursorLockMode.None;
+		Engine.Focus(true);
+		Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
 	}
 
 	[Fact]
