@@ -38,15 +38,12 @@ namespace UnityEngine
 		/// <summary>Host side: forgets what is in memory, so the next read comes from the file again.</summary>
 		public static void Reload() { values = null; }
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int d) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : d; }
 		public static float GetFloat(string key) { return GetFloat(key, 0); }
 		public static float GetFloat(string key, float d) { string v; float f; return Values.TryGetValue(key, out v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : d; }
-		public static string GetString(string key, string d = "") { string v; return Values.TryGetValue(key, out v) ? v : d; }
 		public static void SetInt(string key, int v) { Values[key] = v.ToString(CultureInfo.InvariantCulture); }
 		public static void SetFloat(string key, float v) { Values[key] = v.ToString("R", CultureInfo.InvariantCulture); }
-		public static void SetString(string key, string v) { Values[key] = v; }
 		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 		public static void Save() { File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value)); }
@@ -72,9 +69,6 @@ namespace UnityEngine
 				return "Resources";
 			}
 		}
-
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-		public static Object Load(string path, Type type) { Object o = Load(path); return o != null && type.IsInstanceOfType(o) ? o : null; }
 
 		/// <summary>A prefab (PATH.prefab, JSON) as a template, or an audio file as a clip named by the path; else null.</summary>
 		public static Object Load(string path)

@@ -40,7 +40,6 @@ namespace UnityEngine
 			SceneManagement.SceneManager.Reset();
 			Application.Reset();
 			Cursor.lockState = CursorLockMode.None;
-			Cursor.visible = true;
 		}
 
 		/// <summary>Runs one frame of dt seconds.</summary>
@@ -205,10 +204,10 @@ namespace UnityEngine
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 		}
 
-		/// <summary>Takes every object of the scene out, but those kept across loads.</summary>
+		/// <summary>Takes every object of the scene out.</summary>
 		internal static void ClearScene()
 		{
-			foreach (GameObject g in Scene().Where(g => g.transform.parent == null && !g.keep).ToList()) Remove(g);
+			foreach (GameObject g in Scene().Where(g => g.transform.parent == null).ToList()) Remove(g);
 		}
 
 		internal static void Invoke(MonoBehaviour target, string method, float time, float repeat)

@@ -8,13 +8,12 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledDeltaTime, timeSinceLevelLoad, realtimeSinceStartup;
+		public static float time, deltaTime, timeSinceLevelLoad, realtimeSinceStartup;
 		public static float timeScale = 1, fixedDeltaTime = 0.02f;
 		public static int frameCount;
 
 		internal static void Advance(float dt)
 		{
-			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
 			timeSinceLevelLoad += deltaTime;
@@ -24,7 +23,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledDeltaTime = timeSinceLevelLoad = realtimeSinceStartup = 0;
+			time = deltaTime = timeSinceLevelLoad = realtimeSinceStartup = 0;
 			timeScale = 1;
 			frameCount = 0;
 		}
@@ -46,9 +45,6 @@ namespace UnityEngine
 			if (Output != null) Output(line);
 		}
 
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
-
 		public static void LogException(Exception e)
 		{
 			Errors.Add(e);
@@ -64,7 +60,6 @@ namespace UnityEngine
 		public static bool QuitRequested;
 		/// <summary>Every address a script asked to open (host side).</summary>
 		public static readonly List<string> OpenedURLs = new List<string>();
-		public static bool isEditor { get { return false; } }
 
 		public static void Quit()
 		{
@@ -81,12 +76,11 @@ namespace UnityEngine
 		internal static void Reset() { QuitRequested = false; OpenedURLs.Clear(); }
 	}
 
-	public enum CursorLockMode { None, Locked, Confined }
+	public enum CursorLockMode { None, Locked }
 
 	public static class Cursor
 	{
 		public static CursorLockMode lockState;
-		public static bool visible = true;
 	}
 
 	public static class Screen
@@ -117,7 +111,6 @@ namespace UnityEngine
 		public static bool GetKey(string key) { return held.Contains(key); }
 		public static bool GetKeyDown(string key) { return held.Contains(key) && !before.Contains(key); }
 		public static bool GetKeyUp(string key) { return !held.Contains(key) && before.Contains(key); }
-		public static bool GetMouseButton(int b) { return GetKey("mouse " + b); }
 		public static bool GetMouseButtonDown(int b) { return GetKeyDown("mouse " + b); }
 		public static bool GetMouseButtonUp(int b) { return GetKeyUp("mouse " + b); }
 
@@ -132,9 +125,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static bool GetButton(string name) { return Button(name).Any(GetKey); }
 		public static bool GetButtonDown(string name) { return Button(name).Any(GetKeyDown); }
-		public static bool GetButtonUp(string name) { return Button(name).Any(GetKeyUp); }
 
 		public static float GetAxisRaw(string name)
 		{

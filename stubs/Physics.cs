@@ -13,25 +13,19 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint(float d) { return origin + direction * d; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public class Collider : Component
@@ -63,41 +57,28 @@ namespace UnityEngine
 		internal override Vector3 Extent { get { return Vector3.one * radius * 2; } }
 	}
 
-	public class CapsuleCollider : Collider
-	{
-		public float radius = 0.5f, height = 2;
-		internal override Vector3 Extent { get { return new Vector3(radius * 2, height, radius * 2); } }
-	}
-
-	public class MeshCollider : Collider { }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool useGravity = true, isKinematic;
-		public float mass = 1, drag;
-		public void AddForce(Vector3 f) { velocity += f / mass; }
 	}
 
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public class CharacterController : Collider
 	{
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
+		public float radius = 0.5f, height = 2;
 		public bool isGrounded { get; private set; }
-		public Vector3 velocity { get; private set; }
 		internal override Vector3 Extent { get { return new Vector3(radius * 2, height, radius * 2); } }
 
 		/// <summary>Moves axis by axis; a move that runs into a solid collider stops against it.</summary>
 		public CollisionFlags Move(Vector3 motion)
 		{
 			CollisionFlags flags = CollisionFlags.None;
-			Vector3 start = transform.position;
 			for (int axis = 0; axis < 3; axis++)
 				if (motion[axis] != 0 && Physics.Sweep(this, axis, motion[axis]) != null)
 					flags |= axis == 1 ? (motion.y < 0 ? CollisionFlags.Below : CollisionFlags.Above) : CollisionFlags.Sides;
 			isGrounded = (flags & CollisionFlags.Below) != 0;
-			velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
 			return flags;
 		}
 	}
@@ -172,7 +153,6 @@ namespace UnityEngine
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, Mathf.Infinity); }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) { return Raycast(new Ray(origin, direction), out hit, maxDistance); }
 
 		/// <summary>The nearest enabled collider the ray meets within the distance (a box the ray starts inside is not met).</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
@@ -198,7 +178,7 @@ namespace UnityEngine
 				if (t <= best)
 				{
 					best = t;
-					hit = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t) };
+					hit = new RaycastHit { collider = c, distance = t };
 				}
 			}
 			return hit.collider != null;
@@ -252,9 +232,8 @@ namespace UnityEngine
 		{
 			bool trigger = a.isTrigger || b.isTrigger;
 			string name = (trigger ? "OnTrigger" : "OnCollision") + (enter ? "Enter" : "Exit");
-			Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-			Engine.Send(a.gameObject, name, trigger ? (object)b : new Collision { collider = b, relativeVelocity = (rb == null ? Vector3.zero : rb.velocity) - (ra == null ? Vector3.zero : ra.velocity) });
-			Engine.Send(b.gameObject, name, trigger ? (object)a : new Collision { collider = a, relativeVelocity = (ra == null ? Vector3.zero : ra.velocity) - (rb == null ? Vector3.zero : rb.velocity) });
+			Engine.Send(a.gameObject, name, trigger ? (object)b : new Collision { collider = b });
+			Engine.Send(b.gameObject, name, trigger ? (object)a : new Collision { collider = a });
 		}
 	}
 }
@@ -264,14 +243,11 @@ namespace UnityEngine.AI
 	/// <summary>Walks straight to its destination at its speed (no navigation mesh).</summary>
 	public class NavMeshAgent : MonoBehaviour
 	{
-		public float speed = 3.5f, stoppingDistance, angularSpeed = 120, acceleration = 8;
+		public float speed = 3.5f, stoppingDistance;
 		public bool isStopped, updateRotation = true;
 		[NonSerialized] Vector3 target;
 		[NonSerialized] bool hasPath;
 		public Vector3 velocity { get; private set; }
-		public Vector3 destination { get { return target; } set { SetDestination(value); } }
-		public bool hasDestination { get { return hasPath; } }
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0; } }
 
 		public bool SetDestination(Vector3 point) { target = point; hasPath = true; return true; }
 		public void Stop() { isStopped = true; }

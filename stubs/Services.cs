@@ -44,7 +44,6 @@ namespace UnityEngine.Playables
 		internal Node node;
 
 		public static Playable Create(PlayableGraph graph, int inputCount = 0) { return new Playable { node = new Node { inputs = inputCount } }; }
-		public bool IsNull() { return node == null; }
 		public int GetInputCount() { return node == null ? 0 : node.inputs; }
 		public void SetInputCount(int count) { node.inputs = count; }
 		public Type GetPlayableType() { return node == null || node.behaviour == null ? null : node.behaviour.GetType(); }
@@ -65,8 +64,6 @@ namespace UnityEngine.Playables
 		}
 
 		public void SetInputCount(int count) { playable.SetInputCount(count); }
-		public int GetInputCount() { return playable.GetInputCount(); }
-		public T GetBehaviour() { return (T)playable.node.behaviour; }
 		public static implicit operator Playable(ScriptPlayable<T> p) { return p.playable; }
 	}
 
@@ -104,7 +101,7 @@ namespace UnityEngine.Timeline
 
 	public class TimelineAsset : Playables.PlayableAsset
 	{
-		public enum MediaType { Animation, Audio, Texture, Video, Script, Hybrid, Group }
+		public enum MediaType { Script }
 	}
 
 	public class TimelineClip
