@@ -160,7 +160,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public static void print(object message) { Debug.Log(message); }
-		public void Invoke(string method, float time) { Engine.Invoke(this, method, time, -1); }
+		public void Invoke(string method, float time) { Engine.Invoke(this, method, time); }
 		public void CancelInvoke(string method) { Engine.CancelInvoke(this, method); }
 		public bool IsInvoking(string method) { return Engine.IsInvoking(this, method); }
 	}

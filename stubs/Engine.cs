@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		class Pending { public MonoBehaviour target; public string method; public float at, repeat; }
+		class Pending { public MonoBehaviour target; public string method; public float at; }
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Component> sleeping = new List<Component>();
@@ -61,7 +61,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live()) if (b.started) Call(b, "Update");
 			foreach (Pending p in invokes.Where(p => p.at <= Time.time + 1e-5f).ToList())
 			{
-				if (p.repeat >= 0) p.at += Math.Max(p.repeat, 1e-4f); else invokes.Remove(p);
+				invokes.Remove(p);
 				if (!p.target.destroyed) Call(p.target, p.method);
 			}
 			foreach (MonoBehaviour b in Live()) if (b.started) Call(b, "LateUpdate");
@@ -210,14 +210,14 @@ namespace UnityEngine
 			foreach (GameObject g in Scene().Where(g => g.transform.parent == null).ToList()) Remove(g);
 		}
 
-		internal static void Invoke(MonoBehaviour target, string method, float time, float repeat)
+		internal static void Invoke(MonoBehaviour target, string method, float time)
 		{
-			invokes.Add(new Pending { target = target, method = method, at = Time.time + time, repeat = repeat });
+			invokes.Add(new Pending { target = target, method = method, at = Time.time + time });
 		}
 
 		internal static void CancelInvoke(MonoBehaviour target, string method)
 		{
-			invokes.RemoveAll(p => p.target == target && (method == null || p.method == method));
+			invokes.RemoveAll(p => p.target == target && p.method == method);
 		}
 
 		internal static bool IsInvoking(MonoBehaviour target, string method)

@@ -166,8 +166,8 @@ public class iTween : MonoBehaviour
 			case Kind.MoveTo:
 				if (local) t.localPosition = Vector3.LerpUnclamped(from, to, e); else t.position = Vector3.LerpUnclamped(from, to, e);
 				break;
-			case Kind.MoveBy: t.Translate(to * (e - last), Space.Self); break;
-			case Kind.RotateBy: t.Rotate(to * 360 * (e - last), Space.Self); break;
+			case Kind.MoveBy: t.Translate(to * (e - last)); break;
+			case Kind.RotateBy: t.Rotate(to * 360 * (e - last)); break;
 			case Kind.ScaleFrom: t.localScale = Vector3.LerpUnclamped(from, to, e); break;
 			case Kind.RotateTo:
 			case Kind.LookTo:
