@@ -44,8 +44,6 @@ public class LevelObjectTests : World
 	static T Crystal<T>(string name, float x, float z) where T : Component { return Box(name, x, 0.8f, z, typeof(T)).GetComponent<T>(); }
 	static Transform Player { get { return GameObject.Find("PLAYER").transform; } }
 	static Animation Arm { get { return Find<Animation>("armANIM"); } }
-	static int Plays(string clip) { return Sfx.Played.Count(c => c.name == clip); }
-	static void Press(string key) { Input.Hold(key); Frames(1); Input.Release(key); Frames(1); }
 	static void Reload() { Assert.Empty(Debug.Errors); PlayerPrefs.Reload(); Engine.Reset(); }
 
 	[Fact]
@@ -82,7 +80,7 @@ public class LevelObjectTests : World
 		Press("mouse 0");
 		Assert.Null(GameObject.Find("crystal3"));
 		Assert.Equal(new[] { 1000, 1, 1 }, new[] { g.score, g.crystalsgot, PlayerPrefs.GetInt("crystal3got") });
-		Assert.Equal(1, Plays("SFX/SFX-crystalcollect"));
+		Assert.Equal(1, Played("SFX/SFX-crystalcollect"));
 		Assert.Contains("armtakeobject", Arm.Clips);
 		Reload();
 		g = Level(scene);
@@ -159,7 +157,7 @@ public class LevelObjectTests : World
 		Assert.Equal(new Vector3(3, 0, 4), Player.position);
 		Assert.Equal(new Vector3(-6, 0, 2), GameObject.Find("burner").transform.position);
 		Assert.True(g.move);
-		Assert.Equal(1, Plays("SFX/SFX-gasp2"));
+		Assert.Equal(1, Played("SFX/SFX-gasp2"));
 	}
 
 	[Fact]
@@ -175,7 +173,7 @@ public class LevelObjectTests : World
 		}
 		g.OPENDOOR(1, "door1", 2.5f);
 		Assert.Equal("DOOR 4 OPENED", g.TEXTMESSAGE);
-		Assert.Equal(4, Plays("SFX/opendoor1"));
+		Assert.Equal(4, Played("SFX/opendoor1"));
 		Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { g.DOOR1LOCKED, g.DOOR2LOCKED, g.DOOR3LOCKED, g.DOOR4LOCKED });
 	}
 
@@ -240,14 +238,14 @@ public class LevelObjectTests : World
 		}
 		Assert.True(door.dooropen);
 		Assert.False(door1.dooropen);
-		Assert.Equal(1, Plays("SFX/SFX-dooropen1"));
+		Assert.Equal(1, Played("SFX/SFX-dooropen1"));
 		Engine.Call(Find<unlockdoor1>("console"), "UNLOCKDOOR1");
 		Assert.Equal("DOOR UNLOCKED - ADMIN ACCESS ONLY.", Find<Text>("console").text);
-		Assert.Equal(new object[] { 0, "DOOR UNLOCKED", 1 }, new object[] { g.DOOR1LOCKED, g.TEXTMESSAGE, Plays("SFX/SFX-click1") });
+		Assert.Equal(new object[] { 0, "DOOR UNLOCKED", 1 }, new object[] { g.DOOR1LOCKED, g.TEXTMESSAGE, Played("SFX/SFX-click1") });
 		Player.position = new Vector3(10, 0, 0);
 		Frames(2);
 		Assert.True(door1.dooropen);
-		Assert.Equal(2, Plays("SFX/SFX-dooropen1"));
+		Assert.Equal(2, Played("SFX/SFX-dooropen1"));
 	}
 
 	[Fact]
@@ -294,7 +292,7 @@ public class LevelObjectTests : World
 			Player.position = Vector3.zero;
 			Frames(2);
 		}
-		Assert.Equal(2, Plays("SFX/SFX-eventpositive2"));
+		Assert.Equal(2, Played("SFX/SFX-eventpositive2"));
 		Assert.Equal(3, g.STARTPOS);
 		Assert.NotNull(GameObject.Find("zone"));
 	}
@@ -374,7 +372,7 @@ public class LevelObjectTests : World
 		((controlPC1)buttons[1]).ID = 0;
 		Engine.Call(buttons[1], "CLICKMENU");
 		Assert.Equal(new[] { false, true, false, false, true }, menus.Select(m => m.activeSelf));
-		Assert.Equal(3, Plays("SFX/SFX-datapadbeep"));
+		Assert.Equal(3, Played("SFX/SFX-datapadbeep"));
 	}
 
 	[Fact]

@@ -50,14 +50,6 @@ public class PlayerTests : World
 		Frames(9);
 	}
 
-	static void Press(params string[] keys)
-	{
-		Input.Hold(keys);
-		Frames(1);
-		Input.Release(keys);
-		Frames(1);
-	}
-
 	static void Walk(string key, float seconds)
 	{
 		Input.Hold(key);

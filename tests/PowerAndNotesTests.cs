@@ -28,7 +28,6 @@ public class PowerAndNotesTests : World
 		return c;
 	}
 
-	static int Played(string clip) { return Sfx.Played.Count(c => c.name.StartsWith(clip)); }
 
 	/// <summary>Walks the player along z by the given distance, a tenth each frame.</summary>
 	static void Walk(CharacterController cc, float z) { for (int i = 0; i < Math.Abs(z) * 10; i++) { cc.Move(new Vector3(0, 0, Math.Sign(z) * 0.1f)); Frames(1); } }
@@ -184,7 +183,7 @@ public class PowerAndNotesTests : World
 		Walk(cc, -6);
 		Assert.Equal(1, g.GAMECOMPLETED);
 		Assert.False(g.move);
-		Assert.Equal(1, Played("SFX/introsoundFX"));
+		Assert.Equal(1, Sfx.Played.Count(c => c.name.StartsWith("SFX/introsoundFX")));
 		Assert.Equal("YOU HAVE ESCAPED!", g.TEXTMESSAGE);
 		Assert.Equal(1, g.UIopen);
 		Assert.Equal("TOTAL TIME TAKEN 2:01", Find<Text>("timetext").text);

@@ -64,7 +64,6 @@ public class TweenTests : World
 		return lift;
 	}
 
-	static void Click() { Input.Hold("mouse 0"); Frames(1); Input.Release("mouse 0"); Frames(1); }
 
 	[Fact]
 	public void LiftGoesUpOnAPressIgnoresPressesWhileMovingAndComesDownAfterFiveSeconds()
@@ -74,7 +73,7 @@ public class TweenTests : World
 		g.CLOSEUI();
 		Frames(2);
 		Assert.Equal("LIFTSWITCH", g.LOOKINGAT);
-		Click();
+		Press("mouse 0");
 		Seconds(1);
 		Assert.Equal(1.5f, lift.transform.position.y, 1);
 		Engine.Call(lift.GetComponent<liftcontroller>(), "SWITCHPRESSED");
@@ -97,18 +96,18 @@ public class TweenTests : World
 		globalvars g;
 		GameObject button, lift = Lift(out g, out button);
 		Frames(2);
-		Click();
+		Press("mouse 0");
 		g.CLOSEUI();
 		Engine.Call(g, "RESETTOIDLEMULTITOOL");
-		Click();
+		Press("mouse 0");
 		Engine.Call(g, "RESETTOIDLE");
 		GameObject.Find("Main Camera").transform.eulerAngles = new Vector3(0, 90, 0);
 		Frames(1);
-		Click();
+		Press("mouse 0");
 		Assert.False(Logged("LIFT SWITCH PRESSED"));
 		GameObject.Find("Main Camera").transform.eulerAngles = Vector3.zero;
 		Frames(1);
-		Click();
+		Press("mouse 0");
 		Seconds(2.1f);
 		Assert.Equal(3f, lift.transform.position.y, 3);
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -43,4 +44,14 @@ public abstract class World : IDisposable
 	protected static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Step(); }
 	protected static void Seconds(float s) { Engine.Run(s); }
 	protected static bool Logged(string text) { return Debug.Lines.Exists(l => l.Contains(text)); }
+	protected static int Played(string clip) { return Sfx.Played.Count(c => c.name == clip); }
+
+	/// <summary>Holds the keys for one frame, then lets go of them for one.</summary>
+	protected static void Press(params string[] keys)
+	{
+		Input.Hold(keys);
+		Frames(1);
+		Input.Release(keys);
+		Frames(1);
+	}
 }
