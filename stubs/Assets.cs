@@ -54,7 +54,6 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
-		static readonly string[] audio = { ".wav", ".ogg", ".mp3" };
 
 		/// <summary>The Resources folder: the setting UNITY_RESOURCES, else the nearest Resources folder above the program.</summary>
 		public static string Folder
@@ -70,7 +69,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>A prefab (PATH.prefab, JSON) as a template, or an audio file as a clip named by the path; else null.</summary>
+		/// <summary>A prefab (PATH.prefab, JSON) as a template, or an audio placeholder (PATH.wav) as a clip named by the path; else null.</summary>
 		public static Object Load(string path)
 		{
 			Object o;
@@ -83,11 +82,10 @@ namespace UnityEngine
 				{
 					using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file + ".prefab")))
 						template = Make(doc.RootElement, null);
-					foreach (Transform t in template.transform.Tree().Select(g => g.transform)) t.gameObject.asset = true;
 				});
 				o = template;
 			}
-			else if (audio.Any(e => File.Exists(file + e)))
+			else if (File.Exists(file + ".wav"))
 				o = new AudioClip { name = path };
 			else
 				return null;
@@ -100,7 +98,6 @@ namespace UnityEngine
 			g.asset = true;
 			JsonElement v;
 			if (e.TryGetProperty("tag", out v)) g.tag = v.GetString();
-			if (e.TryGetProperty("active", out v)) g.selfActive = v.GetBoolean();
 			g.transform.SetParent(parent, false);
 			if (e.TryGetProperty("components", out v))
 				foreach (JsonElement c in v.EnumerateArray())
@@ -113,10 +110,10 @@ namespace UnityEngine
 			return g;
 		}
 
-		internal static Type FindType(string name)
+		static Type FindType(string name)
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-				foreach (string ns in new[] { "", "UnityEngine.", "UnityEngine.UI.", "UnityEngine.AI." })
+				foreach (string ns in new[] { "", "UnityEngine.", "UnityEngine.UI." })
 				{
 					Type t = a.GetType(ns + name);
 					if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
@@ -127,13 +124,9 @@ namespace UnityEngine
 		static void Set(object target, string name, JsonElement value)
 		{
 			FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			PropertyInfo p = f == null ? target.GetType().GetProperty(name) : null;
-			Type type = f != null ? f.FieldType : p.PropertyType;
-			object v = type == typeof(string) ? value.GetString()
-				: type == typeof(bool) ? value.GetBoolean()
-				: type == typeof(Vector3) ? new Vector3(value[0].GetSingle(), value[1].GetSingle(), value[2].GetSingle())
-				: Convert.ChangeType(value.GetDouble(), type, CultureInfo.InvariantCulture);
-			if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
+			f.SetValue(target, f.FieldType == typeof(string) ? value.GetString()
+				: f.FieldType == typeof(bool) ? value.GetBoolean()
+				: Convert.ChangeType(value.GetDouble(), f.FieldType, CultureInfo.InvariantCulture));
 		}
 	}
 }

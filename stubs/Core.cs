@@ -36,7 +36,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject copy = Engine.Clone(Engine.GameObjectOf(original), null);
+			GameObject copy = Engine.Clone(Engine.GameObjectOf(original));
 			return original is Component ? (Object)copy.GetComponent(original.GetType()) : copy;
 		}
 
@@ -84,7 +84,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			selfActive = value;
-			if (value) Engine.Wake(this);
+			if (value) Engine.Wake();
 		}
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }

@@ -25,7 +25,7 @@ namespace UnityEngine
 			building++;
 			try { build(); }
 			finally { building--; }
-			Wake(null);
+			Wake();
 		}
 
 		/// <summary>Empties the world: scene, time, input, invokes, log; for a fresh test.</summary>
@@ -45,7 +45,7 @@ namespace UnityEngine
 		/// <summary>Runs one frame of dt seconds.</summary>
 		public static void Step(float dt = 1f / 60f)
 		{
-			Wake(null);
+			Wake();
 			Time.Advance(dt);
 			foreach (MonoBehaviour b in Live()) if (!b.started) { b.started = true; Call(b, "Start"); }
 			fixedTime += Time.deltaTime;
@@ -100,10 +100,10 @@ namespace UnityEngine
 		internal static void Added(Component c)
 		{
 			sleeping.Add(c);
-			if (building == 0) Wake(null);
+			if (building == 0) Wake();
 		}
 
-		internal static void Wake(GameObject unused)
+		internal static void Wake()
 		{
 			if (building > 0) return;
 			foreach (Component c in sleeping.ToList())
@@ -124,7 +124,7 @@ namespace UnityEngine
 		internal static GameObject GameObjectOf(Object o) { return o is Component ? ((Component)o).gameObject : (GameObject)o; }
 
 		/// <summary>Copies a hierarchy with its components and their field values; references inside it point into the copy.</summary>
-		internal static GameObject Clone(GameObject source, Transform parent)
+		internal static GameObject Clone(GameObject source)
 		{
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			building++;
@@ -133,12 +133,11 @@ namespace UnityEngine
 			{
 				copy = CloneTree(source, map);
 				copy.name = source.name + "(Clone)";
-				copy.transform.SetParent(parent, false);
 				foreach (KeyValuePair<Object, Object> pair in map.ToList())
 					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
 			}
 			finally { building--; }
-			Wake(null);
+			Wake();
 			return copy;
 		}
 
