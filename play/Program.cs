@@ -1,7 +1,7 @@
 // The start: does the host's part (Unity's) and no more. It builds the title scene and the level scene
 // from the game's classes, registers them (the title first), then runs one frame per typed line:
 // key names held for that frame (w, 1, space, escape; fire and fire2 for the mouse buttons),
-// "mouse X Y" to move the mouse, "call OBJECT METHOD" as a UI button would, "wait S" for S seconds.
+// "mouse X Y" to move the mouse, "call OBJECT METHOD" as a UI button would (after that frame's Start pass), "wait S" for S seconds.
 // It prints what the game logs, and the HUD texts when they change.
 using System;
 using System.Globalization;
@@ -110,10 +110,11 @@ static class Play
 			Input.SetAxis("Mouse X", 0);
 			Input.SetAxis("Mouse Y", 0);
 			if (w.Length == 3 && w[0] == "call")
-			{
-				GameObject g = GameObject.Find(w[1]);
-				if (g) g.SendMessage(w[2]); else Console.WriteLine("no object " + w[1]);
-			}
+				Engine.Click = () =>
+				{
+					GameObject g = GameObject.Find(w[1]);
+					if (g) g.SendMessage(w[2]); else Console.WriteLine("no object " + w[1]);
+				};
 			else if (w.Length == 3 && w[0] == "mouse")
 			{
 				Input.SetAxis("Mouse X", float.Parse(w[1], CultureInfo.InvariantCulture));
@@ -127,5 +128,7 @@ static class Play
 			else Input.Hold(held = w.Select(k => k == "fire" ? "mouse 0" : k == "fire2" ? "mouse 1" : k).ToArray());
 			Frame(0);
 		}
+		// End of input is the window closing: the engine writes PlayerPrefs as the application quits.
+		PlayerPrefs.Save();
 	}
 }

@@ -42,12 +42,16 @@ namespace UnityEngine
 			Cursor.lockState = CursorLockMode.None;
 		}
 
+		/// <summary>Host side: run once in the next frame, after its Start pass, as a UI click reaches only started scripts.</summary>
+		public static Action Click;
+
 		/// <summary>Runs one frame of dt seconds.</summary>
 		public static void Step(float dt = 1f / 60f)
 		{
 			Wake();
 			Time.Advance(dt);
 			foreach (MonoBehaviour b in Live()) if (!b.started) { b.started = true; Call(b, "Start"); }
+			if (Click != null) { Action click = Click; Click = null; click(); }
 			fixedTime += Time.deltaTime;
 			float frameDelta = Time.deltaTime;
 			while (fixedTime >= Time.fixedDeltaTime - 1e-6f)

@@ -64,6 +64,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			QuitRequested = true;
+			PlayerPrefs.Save();
 			Debug.Log("[Application.Quit]");
 		}
 

@@ -9,8 +9,15 @@ namespace UnityEngine
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition = Vector3.zero;
-		public Quaternion localRotation = Quaternion.identity;
+		Quaternion unitRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
+
+		/// <summary>Normalised when assigned, as the engine keeps a rotation at unit length.</summary>
+		public Quaternion localRotation
+		{
+			get { return unitRotation; }
+			set { float m = (float)System.Math.Sqrt(Quaternion.Dot(value, value)); unitRotation = new Quaternion(value.x / m, value.y / m, value.z / m, value.w / m); }
+		}
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
 		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }

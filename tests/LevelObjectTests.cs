@@ -152,9 +152,13 @@ public class LevelObjectTests : World
 		g.totaltime = 10;
 		g.timeLEFT = 45;
 		g.setMOVE(false);
+		GameObject.Find("PLAYERSTART").transform.rotation = Quaternion.Euler(0, 90, 0);
 		g.RESETPLAYERANDBURNER();
 		Assert.Equal(85f, g.totaltime);
 		Assert.Equal(new Vector3(3, 0, 4), Player.position);
+		// x, y and z copied one at a time onto the player's (0, 0, 0, 1), each assignment normalised: about 70.5 degrees.
+		Assert.Equal(1f, Quaternion.Dot(Player.rotation, Player.rotation), 4);
+		Assert.True(Vector3.Distance(new Vector3(0.9428f, 0, 0.3333f), Player.forward) < 1e-3f);
 		Assert.Equal(new Vector3(-6, 0, 2), GameObject.Find("burner").transform.position);
 		Assert.True(g.move);
 		Assert.Equal(1, Played("SFX/SFX-gasp2"));
@@ -336,6 +340,7 @@ public class LevelObjectTests : World
 		Assert.False(Logged("TIME RAN OUT"));
 		Seconds(5);
 		Assert.Equal(1, Debug.Lines.Count(l => l == "TIME RAN OUT"));
+		Assert.Equal("0", Find<Text>("timertext").text);
 	}
 
 	[Fact]

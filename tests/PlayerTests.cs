@@ -160,7 +160,8 @@ public class PlayerTests : World
 		Assert.False(shot);
 		Assert.NotNull(GameObject.Find("WHITEPARTICLES(Clone)"));
 		Assert.StartsWith("SFX/lazer", Sfx.Played[0].name);
-		Assert.True(Logged("LAZERHIT CHOICE") && Sfx.Played.Count == 2);
+		Assert.StartsWith("SFX/LAZERHIT", Sfx.Played[1].name);
+		Assert.Equal(2, Sfx.Played.Count);
 		Walk("w", 1);
 		Assert.Equal(1, g.isTOUCHING);
 		Walk("s", 0.3f);

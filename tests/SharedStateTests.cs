@@ -27,6 +27,14 @@ public class SharedStateTests : World
 		Assert.Equal(1, PlayerPrefs.GetInt("muted"));
 		g.RESETALLVARS();
 		Assert.Equal(new[] { 0, 0, 1 }, new[] { g.crystal3got, g.muted, g.currentlevel });
+		g.SHOWUI("QUITGAME");
+		Frames(1);
+		Engine.Call(Find<QUITGAME>("quitmenu"), "QUIT");
+		PlayerPrefs.Reload();
+		Engine.Reset();
+		g = Root().GetComponent<globalvars>();
+		Frames(1);
+		Assert.Equal(new[] { 0, 0, 1, 0 }, new[] { g.crystal3got, g.muted, g.currentlevel, g.score });
 	}
 
 	[Fact]

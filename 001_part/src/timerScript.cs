@@ -25,7 +25,7 @@ public class timerScript : MonoBehaviour
     public virtual void Update()
     {
         var timerON = true;
-        if (@global.timeron == timerON) timeLEFT -= Time.deltaTime;
+        if ((@global.timeron == timerON) && (timerunout == false)) timeLEFT -= Time.deltaTime;
         // FloorToInt shows 29 as soon as any time passes after 30.0.
         timertextObject.text = Mathf.FloorToInt(timeLEFT).ToString();
         // The timerunout flag makes this block run only once, even though timeLEFT stays at 0.
@@ -33,7 +33,7 @@ public class timerScript : MonoBehaviour
         {
             timerunout = true;
             print("TIME RAN OUT");
-            // Clamps any overshoot below zero, so the display never shows a negative number.
+            // Clamps any overshoot below zero; the count stops here, so the display stays at 0.
             timeLEFT = 0;
             timertextObject.text = "0";
         }

@@ -36,6 +36,12 @@ public partial class audiomanager : MonoBehaviour
 	int randomLAZERHITMAX = 6;
 	int randomLAZERHITCHOICE = 1;
 
+	AudioClip randomINTRO1;
+	AudioClip randomINTRO2;
+	AudioClip randomINTRO3;
+	AudioClip randomINTRO4;
+	AudioClip randomINTRO5;
+
 	AudioClip randomMID1;
 	AudioClip randomMID2;
 	AudioClip randomMID3;
@@ -132,7 +138,7 @@ public partial class audiomanager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Picks one of the five intro clips, which are stored in the randomLAZERHIT fields.
+	/// Picks one of the five intro clips, using the randomLAZERHIT choice range.
 	/// </summary>
 	public void PLAYRANDOMINTRO()
 	{
@@ -141,23 +147,23 @@ public partial class audiomanager : MonoBehaviour
 
 		if(randomLAZERHITCHOICE == 1)
 		{
-			playLAZERHIT1();
+			SFXCHANNEL.PlayOneShot(randomINTRO1);
 		}
 		else if(randomLAZERHITCHOICE == 2)
 		{
-			playLAZERHIT2();
+			SFXCHANNEL.PlayOneShot(randomINTRO2);
 		}
 		else if(randomLAZERHITCHOICE == 3)
 		{
-			playLAZERHIT3();
+			SFXCHANNEL.PlayOneShot(randomINTRO3);
 		}
 		else if(randomLAZERHITCHOICE == 4)
 		{
-			playLAZERHIT4();
+			SFXCHANNEL.PlayOneShot(randomINTRO4);
 		}
 		else if(randomLAZERHITCHOICE == 5)
 		{
-			playLAZERHIT5();
+			SFXCHANNEL.PlayOneShot(randomINTRO5);
 		}
 	}
 
@@ -336,11 +342,11 @@ public partial class audiomanager : MonoBehaviour
 		NEG2 = Resources.Load("SFX/SFX-eventnegative2") as AudioClip;
 		CRYSTAL = Resources.Load("SFX/SFX-crystalcollect") as AudioClip;
 
-		randomLAZERHIT1 = Resources.Load("SFX/introsoundFX1") as AudioClip;
-		randomLAZERHIT2 = Resources.Load("SFX/introsoundFX2") as AudioClip;
-		randomLAZERHIT3 = Resources.Load("SFX/introsoundFX3") as AudioClip;
-		randomLAZERHIT4 = Resources.Load("SFX/introsoundFX4") as AudioClip;
-		randomLAZERHIT5 = Resources.Load("SFX/introsoundFX5") as AudioClip;
+		randomINTRO1 = Resources.Load("SFX/introsoundFX1") as AudioClip;
+		randomINTRO2 = Resources.Load("SFX/introsoundFX2") as AudioClip;
+		randomINTRO3 = Resources.Load("SFX/introsoundFX3") as AudioClip;
+		randomINTRO4 = Resources.Load("SFX/introsoundFX4") as AudioClip;
+		randomINTRO5 = Resources.Load("SFX/introsoundFX5") as AudioClip;
 
 		randomMID1 = Resources.Load("SFX/middlesoundFX1") as AudioClip;
 		randomMID2 = Resources.Load("SFX/middlesoundFX2") as AudioClip;
