@@ -67,7 +67,8 @@ static class Play
 			.Select(n => Make(n, ui, 0, 0, 0, typeof(Text)).GetComponent<Text>()).ToArray();
 		hud[0].gameObject.AddComponent<COUNTDOWN>();
 		hud[6].gameObject.AddComponent<overtext>();
-		// Things to use: crystals ahead and behind, a note to the right, the door-1 levers to the left, door1 behind.
+		// Things to use: crystals ahead and behind, a note to the right, the door-1 levers to the left, door1 behind,
+		// maintenance terminal 2 ahead on the right and datapad 3 ahead on the left (with the hatch the terminals open).
 		Make("crystal1", null, 0, 1.85f, 3, typeof(BoxCollider), typeof(collectCRYSTAL)).GetComponent<collectCRYSTAL>().ID = 1;
 		Make("crystal2", null, 0, 1.85f, -3, typeof(BoxCollider), typeof(collectCRYSTAL)).GetComponent<collectCRYSTAL>().ID = 2;
 		Make("NOTE1", null, 3, 1.85f, 0, typeof(BoxCollider), typeof(NOTEclick)).GetComponent<NOTEclick>().ID = 1;
@@ -78,6 +79,9 @@ static class Play
 			Make("lever", sw.transform, 0, 0, 0);
 		}
 		Make("door1", null, 0, 1.5f, -6, typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(2, 3, 0.2f);
+		Make("terminal2", null, 3, 1.85f, 3, typeof(BoxCollider), typeof(terminalCONTROL)).GetComponent<terminalCONTROL>().ID = 2;
+		Make("datapad3", null, -3, 1.85f, 3, typeof(BoxCollider), typeof(dataclicked)).GetComponent<dataclicked>().ID = 3;
+		Make("FLOORDOOR", null, 0, 0, 8);
 		Transform clues = Make("DOOR1objects", typeof(DOOR1objects)).transform;
 		foreach (string n in new[] { "eyeball", "head", "rat", "hand" })
 			for (int i = 1; i <= 4; i++) Make(n + i, clues, 0, 0, 0);

@@ -126,6 +126,7 @@ namespace UnityEngine
 			FieldInfo f = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			f.SetValue(target, f.FieldType == typeof(string) ? value.GetString()
 				: f.FieldType == typeof(bool) ? value.GetBoolean()
+				: f.FieldType == typeof(Color) ? new Color(value[0].GetSingle(), value[1].GetSingle(), value[2].GetSingle(), value[3].GetSingle())
 				: Convert.ChangeType(value.GetDouble(), f.FieldType, CultureInfo.InvariantCulture));
 		}
 	}

@@ -409,4 +409,50 @@ public class LevelObjectTests : World
 		Engine.Call(Find<QUITGAME>("quitmenu"), "QUIT");
 		Assert.True(Application.QuitRequested);
 	}
+
+	[Fact]
+	public void ClickingTerminalTwoOpensItsScreenSolvingItClosesItAndWithAllFourTheHatchOpens()
+	{
+		globalvars g = Level(() => { Box("terminal2", 0, 0.8f, 5, typeof(terminalCONTROL)).GetComponent<terminalCONTROL>().ID = 2; new GameObject("FLOORDOOR"); });
+		g.startGAME();
+		Frames(10);
+		g.terminal1done = g.terminal3done = g.terminal4done = 1;
+		g.LOOKPRESSED();
+		Frames(2);
+		GameObject term = GameObject.Find("UIterminal(Clone)");
+		Assert.Equal("MAINTENANCE TERMINAL 2", Find<Text>("titletext").text);
+		Seconds(6.1f);
+		Assert.Equal(new[] { 1f, 0.4f }, new[] { Find<Image>("BOX1").color.a, Find<Image>("BOX12").color.a });
+		for (int f = 0; f < 1200 && term; f++)
+		{
+			GameObject lit = Enumerable.Range(1, 12).Select(i => GameObject.Find("BOX" + i)).Single(b => b.GetComponent<Image>().color.a == 1);
+			if (lit.transform.Find("NUM").GetComponent<Text>().text == "1") Engine.Call(term.GetComponent<UIterminal>(), "INVERTNUM");
+			Frames(1);
+		}
+		Assert.False(term);
+		Assert.Equal(new[] { 1, 1, 0 }, new[] { g.terminal2done, g.terminaldooropened, g.UIopen });
+		Assert.Equal("MAINTENANCE HATCH UNLOCKED", g.TEXTMESSAGE);
+		Seconds(1);
+		Assert.Equal(7, GameObject.Find("FLOORDOOR").transform.position.z, 3);
+	}
+
+	[Fact]
+	public void ClickingDatapadThreeShowsItsLogAndCountsItOnlyTheFirstTime()
+	{
+		globalvars g = Level(() => Box("datapad3", 0, 0.8f, 5, typeof(dataclicked)).GetComponent<dataclicked>().ID = 3);
+		Hud();
+		g.startGAME();
+		Frames(10);
+		for (int read = 1; read <= 2; read++)
+		{
+			g.LOOKPRESSED();
+			Frames(2);
+			Assert.StartsWith("The Being is not what we first thought", Find<Text>("DATATEXT").text);
+			Assert.Equal("1", Find<Text>("DATAPADSTEXT").text);
+			Engine.Call(Find<datapadbasic>("closedatapad"), "CLOSEDATAPAD");
+			Frames(1);
+			Assert.Null(GameObject.Find("UIdatapad(Clone)"));
+		}
+		Assert.Equal(new[] { 1, 1 }, new[] { PlayerPrefs.GetInt("datapadsgot"), PlayerPrefs.GetInt("datapad3got") });
+	}
 }

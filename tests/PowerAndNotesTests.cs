@@ -225,64 +225,6 @@ public class PowerAndNotesTests : World
 	}
 
 	[Fact]
-	public void TerminalIsSolvedByFlippingEachLitOneThenOpensTheHatch()
-	{
-		Level();
-		g.terminalclicked = 2;
-		g.terminal1done = g.terminal3done = g.terminal4done = 1;
-		GameObject term = null;
-		Engine.Build(() =>
-		{
-			term = Make("UIterminal", null);
-			Make("titletext", term, typeof(Text));
-			for (int i = 1; i <= 12; i++)
-			{
-				GameObject box = Make("BOX" + i, term, typeof(Image));
-				box.GetComponent<Image>().color = new Color(1, 1, 1, 0.4f);
-				Make("NUM", box, typeof(Text));
-			}
-			term.AddComponent<UIterminal>();
-			Make("FLOORDOOR", null);
-		});
-		Frames(1);
-		Assert.Equal("MAINTENANCE TERMINAL 2", Find<Text>("titletext").text);
-		Seconds(6.2f);
-		Assert.Equal(new[] { 1f, 0.4f }, new[] { Find<Image>("BOX1").color.a, Find<Image>("BOX12").color.a });
-		for (int f = 0; f < 1200 && term; f++)
-		{
-			GameObject lit = Enumerable.Range(1, 12).Select(i => GameObject.Find("BOX" + i)).Single(b => b.GetComponent<Image>().color.a == 1);
-			if (lit.transform.Find("NUM").GetComponent<Text>().text == "1") Engine.Call(term.GetComponent<UIterminal>(), "INVERTNUM");
-			Frames(1);
-		}
-		Assert.False(term);
-		Assert.Equal(new[] { 1, 1 }, new[] { g.terminal2done, g.terminaldooropened });
-		Assert.Equal("MAINTENANCE HATCH UNLOCKED", g.TEXTMESSAGE);
-		Assert.Equal(1, Played("SFX/SFX-shutdown"));
-	}
-
-	[Fact]
-	public void DatapadShowsItsLogAndClosesItsPanelAndAnUnknownOneKeepsItsText()
-	{
-		Level();
-		foreach (int log in new[] { 7, 16 })
-		{
-			g.datapadclicked = log;
-			Engine.Build(() =>
-			{
-				GameObject pad = Make("DATAPAD", null);
-				Make("DATATEXT", pad, typeof(Text)).GetComponent<Text>().text = "OLD";
-				Make("closepad", pad, typeof(datapadbasic));
-			});
-			Frames(1);
-			Assert.StartsWith(log == 7 ? "We have received orders" : "OLD", Find<Text>("DATATEXT").text);
-			Engine.Call(Find<datapadbasic>("closepad"), "CLOSEDATAPAD");
-			Frames(1);
-			Assert.Null(GameObject.Find("DATAPAD"));
-		}
-		Assert.Equal(new[] { "beep", "beepclose", "beepclose" }, Sfx.Played.Select(c => c.name.Substring(15)));
-	}
-
-	[Fact]
 	public void DisplayAndCloseButtonsOpenAndCloseWithoutCountingOrHideThemselves()
 	{
 		Level();
