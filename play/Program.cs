@@ -1,7 +1,8 @@
 // The start: does the host's part (Unity's) and no more. It builds the title scene and the level scene
 // from the game's classes, registers them (the title first), then runs one frame per typed line:
 // key names held for that frame (w, 1, space, escape; fire and fire2 for the mouse buttons),
-// "mouse X Y" to move the mouse, "call OBJECT METHOD" as a UI button would (after that frame's Start pass), "wait S" for S seconds.
+// "mouse X Y" to move the mouse, "call OBJECT METHOD" as a UI button would (after that frame's Start
+// pass), "wait S" for S seconds.
 // It prints what the game logs, and the HUD texts when they change.
 using System;
 using System.Globalization;

@@ -432,6 +432,7 @@ public class LevelObjectTests : World
 		Assert.False(term);
 		Assert.Equal(new[] { 1, 1, 0 }, new[] { g.terminal2done, g.terminaldooropened, g.UIopen });
 		Assert.Equal("MAINTENANCE HATCH UNLOCKED", g.TEXTMESSAGE);
+		Assert.Equal(1, Played("SFX/SFX-shutdown"));
 		Seconds(1);
 		Assert.Equal(7, GameObject.Find("FLOORDOOR").transform.position.z, 3);
 	}
@@ -454,5 +455,6 @@ public class LevelObjectTests : World
 			Assert.Null(GameObject.Find("UIdatapad(Clone)"));
 		}
 		Assert.Equal(new[] { 1, 1 }, new[] { PlayerPrefs.GetInt("datapadsgot"), PlayerPrefs.GetInt("datapad3got") });
+		Assert.Equal(new[] { 2, 2 }, new[] { Played("SFX/SFX-datapadbeep"), Played("SFX/SFX-datapadbeepclose") });
 	}
 }
