@@ -156,9 +156,8 @@ public class LevelObjectTests : World
 		g.RESETPLAYERANDBURNER();
 		Assert.Equal(85f, g.totaltime);
 		Assert.Equal(new Vector3(3, 0, 4), Player.position);
-		// x, y and z copied one at a time onto the player's (0, 0, 0, 1), each assignment normalised: about 70.5 degrees.
 		Assert.Equal(1f, Quaternion.Dot(Player.rotation, Player.rotation), 4);
-		Assert.True(Vector3.Distance(new Vector3(0.9428f, 0, 0.3333f), Player.forward) < 1e-3f);
+		Assert.True(Quaternion.Angle(Quaternion.Euler(0, 90, 0), Player.rotation) < 0.1f);
 		Assert.Equal(new Vector3(-6, 0, 2), GameObject.Find("burner").transform.position);
 		Assert.True(g.move);
 		Assert.Equal(1, Played("SFX/SFX-gasp2"));

@@ -84,10 +84,19 @@ public class TweenTests : World
 		Assert.True(Logged("LIFT MOVE UP COMPLETED") && !Logged("GOING DOWN"));
 		Seconds(4.8f);
 		Assert.Equal(3f, lift.transform.position.y, 3);
-		Seconds(2.3f);
+		Seconds(1.2f);
+		Engine.Call(lift.GetComponent<liftcontroller>(), "SWITCHPRESSED");
+		Seconds(1.1f);
 		Assert.Equal(0f, lift.transform.position.y, 3);
 		Assert.True(Logged("LIFT MOVE DOWN COMPLETED"));
 		Assert.Equal(2, Sfx.Played.Count(c => c.name == "SFX/SFX-lift4"));
+		// Up, down before the return, up again: the first ride's return does not cut the last ride.
+		foreach (float wait in new[] { 2.1f, 2.1f, 3f })
+		{
+			Engine.Call(lift.GetComponent<liftcontroller>(), "SWITCHPRESSED");
+			Seconds(wait);
+		}
+		Assert.Equal(3f, lift.transform.position.y, 3);
 	}
 
 	[Fact]

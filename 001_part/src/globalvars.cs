@@ -139,7 +139,7 @@ public partial class globalvars : MonoBehaviour {
 	public virtual void OnApplicationFocus (bool focus) {
 
 
-		if (counter >= 1 && currentlevel >= 1)
+		if (focus && counter >= 1 && currentlevel >= 1)
 		{
 			print("BACK IN FOCUS");
 			if (UIopen == 0)
@@ -488,9 +488,8 @@ public partial class globalvars : MonoBehaviour {
                        PLAYER.transform.localPosition = vecz;
                        
                        
-                       // Quaternion x, y, z are copied while w stays as the player's own value, so
-                       // the result equals the target's rotation only when the two w values
-                       // already match.
+                       // Quaternion x, y, z and w are carried into one value, assigned last, so the
+                       // player takes the target's rotation exactly.
                        float globorotx = PLAYER.transform.localRotation.x;
         		Quaternion vecrotx = PLAYER.transform.localRotation;
         		
@@ -500,16 +499,17 @@ public partial class globalvars : MonoBehaviour {
                        
                        
                        float globoroty = PLAYER.transform.localRotation.y;
-        		Quaternion vecroty = PLAYER.transform.localRotation;
+        		Quaternion vecroty = vecrotx;
                        globoroty = TARGET.transform.localRotation.y;
                        vecroty.y = globoroty;
                        PLAYER.transform.localRotation = vecroty;
                        
                        
                        float globorotz = PLAYER.transform.localRotation.z;
-        		Quaternion vecrotz = PLAYER.transform.localRotation;
+        		Quaternion vecrotz = vecroty;
                        globorotz = TARGET.transform.localRotation.z;
                        vecrotz.z = globorotz;
+                       vecrotz.w = TARGET.transform.localRotation.w;
                        PLAYER.transform.localRotation = vecrotz;
                        
 	}

@@ -30,7 +30,7 @@ public class liftcontroller : MonoBehaviour {
 	
 	/// <summary>
 	/// Ignored while the lift is moving; liftmoving is cleared only by the iTween completion
-	/// callbacks MOVE1 and MOVE2.
+	/// callbacks MOVE1 and MOVE2. A press cancels the pending return down.
 	/// </summary>
 	public virtual void SWITCHPRESSED ()
 	{
@@ -40,6 +40,7 @@ public class liftcontroller : MonoBehaviour {
 		if (liftmoving == false)
 		{
 			liftmoving = true;
+			CancelInvoke("RESETLIFT");
 		
 			if(liftstate == 0)
 			{
@@ -63,14 +64,15 @@ public class liftcontroller : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Sends the lift back down five seconds after it reaches the top. It skips the moving check,
-	/// so the lift must already have stopped when this runs.
+	/// Sends the lift back down five seconds after it reaches the top, unless a press moved it first
+	/// (a press cancels it). It marks the lift moving, so presses wait for the descent to end.
 	/// </summary>
 	public virtual void RESETLIFT ()
 	{
 		if(liftstate == 1)
 		{
 		liftstate = 0;
+		liftmoving = true;
 				
 		iTween.MoveBy(gameObject, iTween.Hash("y", -MOVEBY, "time", TIME, "easetype", "Linear", "oncomplete", "MOVE2", "oncompletetarget", gameObject));
 		print("GOING DOWN");

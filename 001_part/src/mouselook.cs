@@ -71,14 +71,14 @@ public class mouselook : MonoBehaviour
 		    if (clampInDegrees.x < 360)
 		        _mouseAbsolute.x = Mathf.Clamp(_mouseAbsolute.x, -clampInDegrees.x * 0.5f, clampInDegrees.x * 0.5f);
 		    
+		    // Prevent the camera from repeating more than 360 degrees.
+	        if (clampInDegrees.y < 360)
+	            _mouseAbsolute.y = Mathf.Clamp(_mouseAbsolute.y, -clampInDegrees.y * 0.5f, clampInDegrees.y * 0.5f);
+		    
 		    // Rotate the camera around its local X axis.
 		    xRotation = Quaternion.AngleAxis(-_mouseAbsolute.y, targetOrientation * Vector3.right);
 		    // Negating y makes upward mouse motion tilt the view up.
 		    transform.localRotation = xRotation;
-		    
-		    // Prevent the camera from repeating more than 360 degrees.
-	        if (clampInDegrees.y < 360)
-	            _mouseAbsolute.y = Mathf.Clamp(_mouseAbsolute.y, -clampInDegrees.y * 0.5f, clampInDegrees.y * 0.5f);
 		    
 		    // Rotate the camera around its local Y axis.
 		    transform.localRotation *= targetOrientation;
