@@ -490,14 +490,13 @@ public class cameramovetools : MonoBehaviour
 
 	public virtual void Movetotargetonly(string targetname, float timetomove)
 	{
-		previousCAMPOS = global.CAMPOSITION;
 		overActive = false;
 		cameramoving = true;
 		cameraObjecttarget = GameObject.Find(targetname);
 		global.CAMNAME = cameraObjecttarget.name;
 		cameratargetvector3 = cameraObjecttarget.transform.position;
-		// Only pitch and roll are zeroed, and yaw keeps its current value. The previous pose is
-		// not stored, so Movetoprevious returns to an older pose.
+		// Only pitch and roll are zeroed, and yaw keeps its current value. The previous pose and
+		// position number are not stored, so Movetoprevious returns to older ones.
 		cameratargetrotationX = 0;
 		cameratargetrotationZ = 0;
 		iTween.MoveTo(cameraObject, iTween.Hash("position", cameratargetvector3, "time", timetomove, "easetype", easingtype, "oncomplete", "Cameramovecomplete", "oncompletetarget", gameObject));
@@ -522,10 +521,9 @@ public class cameramovetools : MonoBehaviour
 
 	public virtual void Rotatevector3(float rx, float ry, float rz, float rtimetorotate)
 	{
-		previousCAMPOS = global.CAMPOSITION;
 		overActive = false;
 		cameramoving = true;
-		// Only rotation changes here, and the previous pose is not stored.
+		// Only rotation changes here, and the previous pose and position number are not stored.
 		iTween.RotateTo(cameraObject, iTween.Hash("x", rx, "y", ry, "z", rz, "time", rtimetorotate, "easetype", easingtype, "oncomplete", "Cameramovecomplete", "oncompletetarget", gameObject));
 	}
 

@@ -24,10 +24,7 @@ public class AIBURNER : MonoBehaviour
     AudioClip FOOTLEFT;
     AudioClip FOOTRIGHT;
 
-    /// <summary>
-    /// This is static, so every instance shares the Animator of whichever enemy ran Start last.
-    /// </summary>
-    static Animator anim;
+    Animator anim;
 
 	float distance;
 	float burnerspeed;

@@ -25,7 +25,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
     Vector3 cameraPREVIOUStargetvector3;
     Vector3 cameraPREVIOUStargetrotation;
     /// <summary>
-    /// CAMPOSITION saved at the start of a move and written back to global only by
+    /// CAMPOSITION saved with the snapshot above and written back to global only by
     /// Cameramovepreviouscomplete.
     /// </summary>
     int previousCAMPOS;
@@ -124,9 +124,8 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
     public void Movetotargetonly(string targetname, float timetomove)
     {
 
-        // Unlike Movetotarget, this keeps the previous snapshot, so Movetoprevious still returns
-        // to the point before the last snapshotting move.
-        previousCAMPOS = global.CAMPOSITION;
+        // Unlike Movetotarget, this keeps the previous snapshot and its position number, so
+        // Movetoprevious still returns to the point before the last snapshotting move.
 
         overActive = false;
         cameramoving = true;
@@ -176,8 +175,6 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
     // rotate the camera by the supplied values
     public void Rotatevector3(float rx, float ry,float rz, float rtimetorotate)
     {
-
-        previousCAMPOS = global.CAMPOSITION;
 
         overActive = false;
         cameramoving = true;

@@ -41,8 +41,8 @@ public class FPScounter : MonoBehaviour
 		{
         timeleft -= Time.deltaTime;
         // Dividing by deltaTime gives this frame's fps, and multiplying by timeScale scales it
-        // with game speed. At timeScale 0 every frame adds 0.
-        accum += Time.timeScale / Time.deltaTime;
+        // with game speed. At timeScale 0 deltaTime is 0 too, so such a frame adds 0.
+        if (Time.deltaTime > 0) accum += Time.timeScale / Time.deltaTime;
         ++frames;
 
         // Interval ended - update GUI text and start new interval

@@ -19,7 +19,7 @@ public class QUITGAME : MonoBehaviour {
 
     public void DONTQUIT()
     {
-        ROOT.ENEMYRESUME();
+        // ROOT.CLOSEUI resumes the enemy once no other UI is open.
         print("DONT QUIT CLICKED");
         ROOT.quitting = false;
         ROOT.CLOSEUI();
@@ -34,11 +34,10 @@ public class QUITGAME : MonoBehaviour {
     }
 
     /// <summary>
-    /// Does the same as DONTQUIT, resuming the enemy and removing the dialog.
+    /// Does the same as DONTQUIT, closing the UI in ROOT and removing the dialog.
     /// </summary>
     public void CLOSEUI()
     {
-        ROOT.ENEMYRESUME();
         print("DONT QUIT CLICKED");
         ROOT.quitting = false;
         ROOT.CLOSEUI();

@@ -123,11 +123,11 @@ public partial class globalvars : MonoBehaviour
 	public void CLOSEUI()
 	{
 		print("UI CLOSE = "+UIopen);
-		ENEMYRESUME();
 		UIopen--;
-		// The cursor only locks again once the last open UI has closed.
+		// The cursor only locks again, and the enemy only moves on, once the last open UI has closed.
 		if(UIopen<=0)
 		{
+			ENEMYRESUME();
 			Cursor.lockState = CursorLockMode.Locked;
 			mouseactive=false;
 		}
