@@ -463,7 +463,6 @@ public class UIterminal: MonoBehaviour
     				AUDIO.playDOOROPEN1();
     				// MoveBy shifts the hatch 7 units along z relative to where it is, over 1
     				// second at constant speed.
-    				// The terminal's own branch above has closed the UI already.
     				iTween.MoveBy(DOOR, iTween.Hash("z", 7, "time", 1, "easetype", "linear" ));
     				}
     	
