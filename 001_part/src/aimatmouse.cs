@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -47,7 +46,7 @@ public class armtouching : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision col)
 	{
 		global.isTOUCHING = 1;
-		print(RuntimeServices.op_Addition("touching = ", col.gameObject.name));
+		print("touching = " + col.gameObject.name);
 	}
 
 	public virtual void OnCollisionExit()
@@ -332,7 +331,7 @@ public partial class audiomanager : MonoBehaviour
 		// With randomLAZERHITMAX at 6 the choice runs 1 to 5, because the int upper bound is
 		// excluded. It must stay one above the count of hit clips for every clip to be reachable.
 		randomLAZERHITCHOICE = UnityEngine.Random.Range(1, randomLAZERHITMAX);
-		print(RuntimeServices.op_Addition("LAZERHIT CHOICE = ", randomLAZERHITCHOICE));
+		print("LAZERHIT CHOICE = " + randomLAZERHITCHOICE);
 		if (randomLAZERHITCHOICE == 1)
 		{
 			playLAZERHIT1();
@@ -459,7 +458,7 @@ public class cameramovetools : MonoBehaviour
 		previousCAMPOS = global.CAMPOSITION;
 		overActive = false;
 		cameramoving = true;
-		print(RuntimeServices.op_Addition("MOVE 2 MOVING = ", cameramoving));
+		print("MOVE 2 MOVING = " + cameramoving);
 		cameraPREVIOUStargetvector3 = cameraObject.transform.position;
 		cameraPREVIOUStargetrotation = cameraObject.transform.eulerAngles;
 		// The target must have a direct child named CAMCLOSE, whose pose becomes the camera goal.
@@ -541,11 +540,11 @@ public class cameramovetools : MonoBehaviour
 	{
 		overActive = true;
 		cameramoving = false;
-		print(RuntimeServices.op_Addition("CAMERA MOVING = ", cameramoving));
+		print("CAMERA MOVING = " + cameramoving);
 		// The easing goes back to the default after each move, so a one-off easing set before a
 		// move lasts for that move only.
 		easingtype = "easeInOutQuad";
-		print(RuntimeServices.op_Addition("CAM POS = ", global.CAMPOSITION));
+		print("CAM POS = " + global.CAMPOSITION);
 	}
 
 	public virtual void Cameramovepreviouscomplete()
@@ -556,12 +555,12 @@ public class cameramovetools : MonoBehaviour
 		cameraObject.transform.eulerAngles = cameraPREVIOUStargetrotation;
 		overActive = true;
 		cameramoving = false;
-		print(RuntimeServices.op_Addition("CAMERA MOVING = ", cameramoving));
+		print("CAMERA MOVING = " + cameramoving);
 		easingtype = "easeInOutQuad";
 		// This restores the position number captured when the last outward move started, which
 		// undoes the value set by the multi-camera helpers.
 		global.CAMPOSITION = previousCAMPOS;
-		print(RuntimeServices.op_Addition("CURRENT CAM POS = ", global.CAMPOSITION));
+		print("CURRENT CAM POS = " + global.CAMPOSITION);
 	}
 
 	public virtual void Lookattarget(string ltargetname, float ltimetomove)

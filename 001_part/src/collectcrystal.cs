@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -114,8 +113,7 @@ public class collectcrystal : MonoBehaviour
         Destroy(gameObject);
         ROOT.SHOWSCORE(1000);
         // Prints for example "CRYSTAL 5 COLLECTED" for num 5.
-        print(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CRYSTAL ", num),
-            " COLLECTED"));
+        print("CRYSTAL " + num + " COLLECTED");
         // The burst is spawned rotated 90 degrees about X, at the spot where the crystal stood.
         Instantiate(PARTICLES, transform.position, Quaternion.Euler(90, 0, 0));
         AUDIO.playCRYSTAL();
