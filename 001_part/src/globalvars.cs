@@ -466,52 +466,32 @@ public partial class globalvars : MonoBehaviour {
 		
 		print("SET PLAYER TO " + TARGET);
 		
-		float globox = PLAYER.transform.localPosition.x;
-        		Vector3 veci = PLAYER.transform.localPosition;
-                       globox = TARGET.transform.localPosition.x;
-                       veci.x = globox;
-                       PLAYER.transform.localPosition = veci;
-                       
-       
-                       
-                       float globoy = PLAYER.transform.localPosition.y;
-        		Vector3 vecy = PLAYER.transform.localPosition;
-                       globoy = TARGET.transform.localPosition.y;
-                       vecy.y = globoy;
-                       PLAYER.transform.localPosition = vecy;
-                       
-                       
-                       float globoz = PLAYER.transform.localPosition.z;
-        		Vector3 vecz = PLAYER.transform.localPosition;
-                       globoz = TARGET.transform.localPosition.z;
-                       vecz.z = globoz;
-                       PLAYER.transform.localPosition = vecz;
-                       
-                       
-                       // Quaternion x, y, z and w are carried into one value, assigned last, so the
-                       // player takes the target's rotation exactly.
-                       float globorotx = PLAYER.transform.localRotation.x;
-        		Quaternion vecrotx = PLAYER.transform.localRotation;
-        		
-                       globorotx = TARGET.transform.localRotation.x;
-                       vecrotx.x = globorotx;
-                       PLAYER.transform.localRotation = vecrotx;
-                       
-                       
-                       float globoroty = PLAYER.transform.localRotation.y;
-        		Quaternion vecroty = vecrotx;
-                       globoroty = TARGET.transform.localRotation.y;
-                       vecroty.y = globoroty;
-                       PLAYER.transform.localRotation = vecroty;
-                       
-                       
-                       float globorotz = PLAYER.transform.localRotation.z;
-        		Quaternion vecrotz = vecroty;
-                       globorotz = TARGET.transform.localRotation.z;
-                       vecrotz.z = globorotz;
-                       vecrotz.w = TARGET.transform.localRotation.w;
-                       PLAYER.transform.localRotation = vecrotz;
-                       
+		Vector3 vecx = PLAYER.transform.localPosition;
+		vecx.x = TARGET.transform.localPosition.x;
+		PLAYER.transform.localPosition = vecx;
+		
+		Vector3 vecy = PLAYER.transform.localPosition;
+		vecy.y = TARGET.transform.localPosition.y;
+		PLAYER.transform.localPosition = vecy;
+		
+		Vector3 vecz = PLAYER.transform.localPosition;
+		vecz.z = TARGET.transform.localPosition.z;
+		PLAYER.transform.localPosition = vecz;
+		
+		// Quaternion x, y, z and w are carried into one value, assigned last, so the
+		// player takes the target's rotation exactly.
+		Quaternion vecrotx = PLAYER.transform.localRotation;
+		vecrotx.x = TARGET.transform.localRotation.x;
+		PLAYER.transform.localRotation = vecrotx;
+		
+		Quaternion vecroty = vecrotx;
+		vecroty.y = TARGET.transform.localRotation.y;
+		PLAYER.transform.localRotation = vecroty;
+		
+		Quaternion vecrotz = vecroty;
+		vecrotz.z = TARGET.transform.localRotation.z;
+		vecrotz.w = TARGET.transform.localRotation.w;
+		PLAYER.transform.localRotation = vecrotz;
 	}
 	
 	
