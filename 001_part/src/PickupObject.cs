@@ -45,12 +45,11 @@ public class PickupObject : MonoBehaviour
 	
 	public virtual void CARRYING()
 	{
-		var yes = true;
 		// Vector3 != is Unity's approximate comparison, so easing stops within about 0.00001 of
 		// the target. Each step covers deltaTime × smooth of the gap: smooth 5 at 60 fps moves
 		// about 8% per frame.
-		if(carryingsomething == yes && carriedOBJECT.transform.position != mainCamera.transform.position + mainCamera.transform.forward * CAMdistance){
-			ROOT.carriedname= ""+carriedOBJECT.name;
+		if(carryingsomething == true && carriedOBJECT.transform.position != mainCamera.transform.position + mainCamera.transform.forward * CAMdistance){
+			ROOT.carriedname= carriedOBJECT.name;
 			print("CARRIED NAME = "+ROOT.carriedname);
 			
 			//move the object closer in while we're carrying it
@@ -61,8 +60,6 @@ public class PickupObject : MonoBehaviour
 	
 	public virtual void PICKUP()
 	{		
-		bool yes=true;
-		
 		ray= Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		
@@ -78,8 +75,8 @@ public class PickupObject : MonoBehaviour
 				//if its a pickup-able object
 				if(hit.transform.tag=="Pickupable" && hit.distance<pickupdistance){
 					
-					carryingsomething = yes;
-				    ROOT.carryingsomething= yes;
+					carryingsomething = true;
+				    ROOT.carryingsomething= true;
 				    ROOT.LEVITATE();
 				    
 					//remember the carried object
@@ -99,7 +96,7 @@ public class PickupObject : MonoBehaviour
 				}
 			}
 			
-		}else if(Input.GetMouseButtonUp(1) && carryingsomething == yes){
+		}else if(Input.GetMouseButtonUp(1) && carryingsomething == true){
 			// The dropped object stays where it is, unparented and falling under gravity again.
 			ROOT.RESETTOIDLE();
 			

@@ -29,17 +29,15 @@ public class firebullet : MonoBehaviour
 
     public virtual void Fire()
     {
-        bool a = true;
-
         // GetButtonDown fires once per press, so holding the button never repeats shots. Firing
         // needs item mode 2, shooting allowed, empty hands and an inactive mouse cursor.
-        if (2 == ROOT.itemMODE && ROOT.shoot == a && Input.GetButtonDown("Fire1") && !ROOT.carryingsomething &&
+        if (2 == ROOT.itemMODE && ROOT.shoot == true && Input.GetButtonDown("Fire1") && !ROOT.carryingsomething &&
             !ROOT.mouseactive)
         {
             AUDIO.PLAYRANDOMLAZER();
             // Instantiate the projectile at the position and rotation of this transform
             instantiatedProjectile =
-                Instantiate(actualbullet, transform.position, transform.rotation) as GameObject;
+                Instantiate(actualbullet, transform.position, transform.rotation);
             projectile = (Rigidbody) instantiatedProjectile.GetComponent(typeof(Rigidbody));
 
             // Give the cloned object an initial velocity along the current

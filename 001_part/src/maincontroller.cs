@@ -78,8 +78,6 @@ public class maincontroller : MonoBehaviour
 	
 	public virtual void LateUpdate()
 	{
-		bool yes= true;
-		
 		if (Input.GetMouseButtonDown(0))
 		{
 			if(ROOT.itemMODE==3)
@@ -124,7 +122,7 @@ public class maincontroller : MonoBehaviour
 				Cursor.lockState = CursorLockMode.None;
 				ROOT.mouseactive= true;
 				Instantiate(Resources.Load("UI/QUITGAME") as GameObject);
-			}else if(ROOT.quitting == yes){
+			}else if(ROOT.quitting == true){
 				print("EXIT QUIT");
 				ROOT.quitting= false;
 				ROOT.mouseactive= false;
@@ -135,7 +133,7 @@ public class maincontroller : MonoBehaviour
 		
 		
 		# region TESTING
-		if (ROOT.TESTING == yes)
+		if (ROOT.TESTING == true)
 		{
 			  if (Input.GetKeyUp("r")){
 				  print("RESET ALL VARS");
@@ -159,7 +157,7 @@ public class maincontroller : MonoBehaviour
 	
 		// The fall check runs before the move, so a respawn takes effect ahead of this frame's
 		// motion.
-		if (ROOT.move == yes && ROOT.mouseactive == false )
+		if (ROOT.move == true && ROOT.mouseactive == false )
 		{
 			//PLAYERCONTROLLER
 			CheckYPOS2LOW();

@@ -39,14 +39,12 @@ public class mouselook : MonoBehaviour
 	
 	public virtual void Update () 
 	{
-		bool yes = true;
-		
 		// Read every frame, so a change to ROOT.MOUSESPEED applies at once.
 		sensitivity = new Vector2 (ROOT.MOUSESPEED, ROOT.MOUSESPEED);
 		
 		
 		# region MOUSELOOK
-		if(ROOT.look == yes && ROOT.mouseactive == false)
+		if(ROOT.look == true && ROOT.mouseactive == false)
 		{
 		    // Allow the script to clamp based on a desired target value.
 		    Quaternion targetOrientation = Quaternion.Euler(targetDirection);

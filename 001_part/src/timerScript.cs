@@ -9,7 +9,7 @@ using Boo.Lang;
 [Serializable]
 public class timerScript : MonoBehaviour
 {
-    public globalvars @global;
+    public globalvars global;
     public Text timertextObject;
     public bool timerunout;
     public float timeLEFT;
@@ -24,8 +24,7 @@ public class timerScript : MonoBehaviour
 
     public virtual void Update()
     {
-        var timerON = true;
-        if ((@global.timeron == timerON) && (timerunout == false)) timeLEFT -= Time.deltaTime;
+        if ((global.timeron == true) && (timerunout == false)) timeLEFT -= Time.deltaTime;
         // FloorToInt shows 29 as soon as any time passes after 30.0.
         timertextObject.text = Mathf.FloorToInt(timeLEFT).ToString();
         // The timerunout flag makes this block run only once, even though timeLEFT stays at 0.
@@ -41,7 +40,7 @@ public class timerScript : MonoBehaviour
 
     public virtual void Main()
     {
-        @global = (globalvars) GameObject.Find("ROOT").GetComponent(typeof(globalvars));
+        global = (globalvars) GameObject.Find("ROOT").GetComponent(typeof(globalvars));
         timertextObject = (Text) GameObject.Find("timertext").GetComponent(typeof(Text));
         timerunout = false;
         timeLEFT = 30f;
