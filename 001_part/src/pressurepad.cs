@@ -23,7 +23,7 @@ public class pressurepad : MonoBehaviour
 	public virtual void RUN(string direction)//moves the target object
 	{
 		//if the targeted object exists
-		if(targetOBJECT!=null && GameObject.Find(""+targetOBJECT.name)!=null){
+		if(targetOBJECT!=null && GameObject.Find(targetOBJECT.name)!=null){
 			//RUN THE TARGETOBJECTS CODE
 			if(direction=="up"){
 				targetOBJECT.SendMessage("UP");

@@ -19,8 +19,7 @@ public class resetonlost : MonoBehaviour
     public virtual void Update()
     {
         // At exactly -50 the object is still kept; only a lower y triggers the reset.
-        var i = gameObject.transform.position.y >= -50;
-        if (!i) RESET();
+        if (gameObject.transform.position.y < -50) RESET();
     }
 
     public virtual void RESET()

@@ -21,9 +21,8 @@ public class scoretextmover : MonoBehaviour
         // Moves up 200 UI units per second; only y changes and x is kept.
         var newPOS =
             ((Text) gameObject.GetComponent(typeof(Text))).rectTransform.anchoredPosition.y + Time.deltaTime*200;
-        ((Text) gameObject.GetComponent(typeof(Text))).rectTransform.anchoredPosition = (((Text) gameObject.
-            GetComponent(typeof(Text))).rectTransform.anchoredPosition = new Vector2(((Text) gameObject.
-            GetComponent(typeof(Text))).rectTransform.anchoredPosition.x, newPOS));
+        ((Text) gameObject.GetComponent(typeof(Text))).rectTransform.anchoredPosition = new Vector2(((Text) gameObject.
+            GetComponent(typeof(Text))).rectTransform.anchoredPosition.x, newPOS);
     }
 
     public virtual void DESTROY()
