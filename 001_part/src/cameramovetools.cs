@@ -46,7 +46,7 @@ public class cameramovetools : MonoBehaviour
 		easingtype = "easeInOutQuad";
 	}
 
-	public virtual void MovetoCLOSEUP(GameObject targetname, float timetomove)
+	public virtual void MovetoCLOSEUP(GameObject target, float timetomove)
 	{
 		previousCAMPOS = global.CAMPOSITION;
 		overActive = false;
@@ -55,7 +55,7 @@ public class cameramovetools : MonoBehaviour
 		cameraPREVIOUStargetvector3 = cameraObject.transform.position;
 		cameraPREVIOUStargetrotation = cameraObject.transform.eulerAngles;
 		// The target must have a direct child named CAMCLOSE, whose pose becomes the camera goal.
-		cameraObjecttarget = targetname.transform.Find("CAMCLOSE").gameObject;
+		cameraObjecttarget = target.transform.Find("CAMCLOSE").gameObject;
 		global.CAMNAME = cameraObjecttarget.name;
 		cameratargetvector3 = cameraObjecttarget.transform.position;
 		cameratargetrotation = cameraObjecttarget.transform.eulerAngles;

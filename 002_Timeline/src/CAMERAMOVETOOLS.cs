@@ -68,7 +68,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
     }
 
     // move camera to the close-up point of a target
-    public void MovetoCLOSEUP(GameObject targetname, float timetomove)
+    public void MovetoCLOSEUP(GameObject target, float timetomove)
     {
 
         // The target needs a child named CAMCLOSE; without one the lookup fails before any tween
@@ -82,7 +82,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
         cameraPREVIOUStargetvector3 = cameraObject.transform.position; //get current position of camera
         cameraPREVIOUStargetrotation = cameraObject.transform.eulerAngles; //get the current rotation of the camera
 
-        cameraObjecttarget = targetname.transform.Find("CAMCLOSE").gameObject; // get the target camera position
+        cameraObjecttarget = target.transform.Find("CAMCLOSE").gameObject; // get the target camera position
 
         global.CAMNAME = (cameraObjecttarget).name;
 
