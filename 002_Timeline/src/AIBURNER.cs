@@ -123,9 +123,9 @@ public class AIBURNER : MonoBehaviour
 
 		ROOT.SAVELIVES();
 
-		// Adds the time used in this attempt to the total, measured against a fixed 120 seconds.
-		// For example, with 45 seconds left, 75 is added.
-		ROOT.totaltime += 120f-ROOT.timeLEFT;
+		// Adds the time used in this attempt to the total, measured against the full timeTOTAL.
+		// For example, with 45 of 120 seconds left, 75 is added.
+		ROOT.totaltime += ROOT.timeTOTAL-ROOT.timeLEFT;
 		print ("ADD TIME AFTER BURNER ATTACK " + ROOT.totaltime);
 		ROOT.timeLEFT = ROOT.timeTOTAL;
 

@@ -11,8 +11,9 @@ public class timeatend : MonoBehaviour
     {
         ROOT = GameObject.Find("ROOT").GetComponent<globalvars>();
         //ADD TIME TAKEN
-        ROOT.totaltime += (120f-ROOT.timeLEFT) + 1f;
-        // The time added is 120 minus ROOT.timeLEFT, plus 1, so with 45 left it adds 76 seconds.
+        ROOT.totaltime += (ROOT.timeTOTAL-ROOT.timeLEFT) + 1f;
+        // The time added is timeTOTAL minus ROOT.timeLEFT, plus 1, so with 45 of 120 left it adds
+        // 76 seconds.
         print("TOTAL TIME IN SECONDS AT END " + ROOT.totaltime);
 
         //award 1
