@@ -191,21 +191,19 @@ public partial class globalvars : MonoBehaviour
 	
 	public void SETBURNERTO(string OBJECTNAME)
 	{
-		Vector3 temppos = new Vector3(0,0,0);
 		PLAYER = GameObject.Find("burner");
 		TARGET = GameObject.Find(OBJECTNAME);
 		print("SET BURNER TO "+TARGET);
-		temppos = TARGET.transform.position;
-		NavMeshAgent agent1 = PLAYER.GetComponent<NavMeshAgent>();
+		NavMeshAgent agent = PLAYER.GetComponent<NavMeshAgent>();
 		// Warp is used instead of setting the position so the NavMeshAgent moves with the enemy
 		// and does not pull it back.
-		agent1.Warp(temppos);
+		agent.Warp(TARGET.transform.position);
 	}
 	public void RESETPLAYERANDBURNER()
 	{
-		// Adds the time used this attempt against a fixed 120 seconds, e.g. timeLEFT 45 adds 75 to
-		// totaltime.
-		totaltime = totaltime + (120-timeLEFT);
+		// Adds the time used this attempt against the full timeTOTAL, e.g. timeLEFT 45 of 120 adds
+		// 75 to totaltime.
+		totaltime = totaltime + (timeTOTAL-timeLEFT);
 		print("ADD TIME AT RESET PLAYER & BURNER "+totaltime);
 		// Cancels any pending RESETBURNER so it cannot fire after this reset.
 		CancelInvoke("RESETBURNER");
@@ -258,10 +256,10 @@ public partial class globalvars : MonoBehaviour
 	{
 		// Every object tagged "CLOSEUI" gets a CLOSEUI message, so each open UI runs its own close
 		// logic.
-		GameObject[] turnOffEnemies = GameObject.FindGameObjectsWithTag("CLOSEUI");
-		for (var i = 0; i < turnOffEnemies.Length; i ++ )
+		GameObject[] openUIs = GameObject.FindGameObjectsWithTag("CLOSEUI");
+		for (var i = 0; i < openUIs.Length; i ++ )
 		{
-			turnOffEnemies[i].SendMessage("CLOSEUI");
+			openUIs[i].SendMessage("CLOSEUI");
 		}
 	}
 	public void ENEMYSTOP()
