@@ -20,7 +20,7 @@ public class COUNTDOWN : MonoBehaviour
 
     globalvars ROOT;
     audiomanager AUDIO;
-    AudioSource LISTENER;
+    AudioSource AMBIENTSOURCE;
     AudioClip AMBIENTLOOP;
 
 
@@ -30,7 +30,7 @@ public class COUNTDOWN : MonoBehaviour
 
         ROOT = GameObject.Find("ROOT").GetComponent<globalvars>();
         AUDIO = GameObject.Find("ROOT").GetComponent<audiomanager>();
-        LISTENER = GameObject.Find("ROOT").GetComponent<AudioSource>();
+        AMBIENTSOURCE = GameObject.Find("ROOT").GetComponent<AudioSource>();
 
         AMBIENTLOOP = Resources.Load("SFX/ambientloop1") as AudioClip;
 
@@ -86,8 +86,8 @@ public class COUNTDOWN : MonoBehaviour
 
             if (ROOT.GASON == 1)
             {
-                // Adds 120 seconds to the total-time record each time the air runs out.
-                ROOT.totaltime = ROOT.totaltime + 120f;
+                // Adds the full timeTOTAL to the total-time record each time the air runs out.
+                ROOT.totaltime = ROOT.totaltime + ROOT.timeTOTAL;
 
                 print("TIME ADDED AT BREATH RUN OUT = " + ROOT.totaltime);
 
@@ -110,9 +110,9 @@ public class COUNTDOWN : MonoBehaviour
 
                 AUDIO.PLAYRANDOMINTRO();
 
-                Animator a = GameObject.Find("burner").GetComponent<Animator>();
+                Animator burneranim = GameObject.Find("burner").GetComponent<Animator>();
 
-                if (!a.GetBool("isattacking"))
+                if (!burneranim.GetBool("isattacking"))
                 {
 
                     ROOT.SAVELIVES();
@@ -121,8 +121,8 @@ public class COUNTDOWN : MonoBehaviour
 
 
 
-                LISTENER.clip = AMBIENTLOOP;
-                LISTENER.Play();
+                AMBIENTSOURCE.clip = AMBIENTLOOP;
+                AMBIENTSOURCE.Play();
 
 
                 // Shows the reset screen only if no copy of it already exists.
@@ -159,7 +159,7 @@ public class COUNTDOWN : MonoBehaviour
         if (ROOT.timeLEFT <= 7 && end == false) //when end due
         {
             end = true;
-            LISTENER.Stop();
+            AMBIENTSOURCE.Stop();
 
             print("PLAY END SOUND!!!!!!!!!!!!!!!");
             AUDIO.PLAYENDFX();
