@@ -84,7 +84,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
 
         cameraObjecttarget = target.transform.Find("CAMCLOSE").gameObject; // get the target camera position
 
-        global.CAMNAME = (cameraObjecttarget).name;
+        global.CAMNAME = cameraObjecttarget.name;
 
         cameratargetvector3 = cameraObjecttarget.transform.position;
         cameratargetrotation = cameraObjecttarget.transform.eulerAngles;
@@ -110,7 +110,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
 
         cameraObjecttarget = GameObject.Find(targetname); // get the target camera position
 
-        global.CAMNAME = (cameraObjecttarget).name;
+        global.CAMNAME = cameraObjecttarget.name;
 
         cameratargetvector3 = cameraObjecttarget.transform.position;
         cameratargetrotation = cameraObjecttarget.transform.eulerAngles;
@@ -133,7 +133,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
 
         cameraObjecttarget = GameObject.Find(targetname); // get the target camera position
 
-        global.CAMNAME = (cameraObjecttarget).name;
+        global.CAMNAME = cameraObjecttarget.name;
 
         cameratargetvector3 = cameraObjecttarget.transform.position;
         cameratargetrotationX = 0;
@@ -161,7 +161,7 @@ public class CAMERAMOVETOOLS : MonoBehaviour {
 
         cameraObjecttarget = GameObject.Find(targetname); // get the target camera position
 
-        global.CAMNAME = (cameraObjecttarget).name;
+        global.CAMNAME = cameraObjecttarget.name;
 
         cameratargetvector3 = cameraObjecttarget.transform.position;
         cameratargetrotation = cameraObjecttarget.transform.eulerAngles;

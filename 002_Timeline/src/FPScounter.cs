@@ -49,7 +49,7 @@ public class FPScounter : MonoBehaviour
         if (timeleft <= 0.0)
         {
             // display two fractional digits (f2 format)
-            thisTEXT.text = "" + (accum / frames).ToString("f2");
+            thisTEXT.text = (accum / frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0.0f;
             frames = 0;

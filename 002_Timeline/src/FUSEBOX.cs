@@ -20,7 +20,7 @@ public class FUSEBOX : MonoBehaviour {
 	AUDIO = GameObject.Find("ROOT").GetComponent<audiomanager>();	
 		
 	// Needs a child named "fuse", which stays hidden until a fuse is placed.
-	FUSE = (GameObject) gameObject.transform.Find("fuse").gameObject;
+	FUSE = gameObject.transform.Find("fuse").gameObject;
     FUSE.SetActive(false);
 		
 	}
@@ -52,7 +52,7 @@ public class FUSEBOX : MonoBehaviour {
 			dooropen=1;
 				
 				AUDIO.playSWITCH1();
-	            iTween.RotateBy(((GameObject) gameObject.transform.Find("doorpivot").gameObject), iTween.Hash("y", 0.4f,
+	            iTween.RotateBy(gameObject.transform.Find("doorpivot").gameObject, iTween.Hash("y", 0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -67,7 +67,7 @@ public class FUSEBOX : MonoBehaviour {
 			dooropen=1;
 				
 				AUDIO.playSWITCH1();
-	            iTween.RotateBy(((GameObject) gameObject.transform.Find("doorpivot").gameObject), iTween.Hash("y", 0.4f,
+	            iTween.RotateBy(gameObject.transform.Find("doorpivot").gameObject, iTween.Hash("y", 0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -81,7 +81,7 @@ public class FUSEBOX : MonoBehaviour {
 			dooropen=1;
 				
 				AUDIO.playSWITCH1();
-	            iTween.RotateBy(((GameObject) gameObject.transform.Find("doorpivot").gameObject), iTween.Hash("y", 0.4f,
+	            iTween.RotateBy(gameObject.transform.Find("doorpivot").gameObject, iTween.Hash("y", 0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -95,7 +95,7 @@ public class FUSEBOX : MonoBehaviour {
 			dooropen=1;
 				
 				AUDIO.playSWITCH1();
-	            iTween.RotateBy(((GameObject) gameObject.transform.Find("doorpivot").gameObject), iTween.Hash("y", 0.4f,
+	            iTween.RotateBy(gameObject.transform.Find("doorpivot").gameObject, iTween.Hash("y", 0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -154,7 +154,7 @@ public class FUSEBOX : MonoBehaviour {
 				
 				// "fswitch1" must be a child of this box; the same name is also compared with
 				// LOOKINGAT.
-				iTween.MoveBy(((GameObject) gameObject.transform.Find("fswitch1").gameObject), iTween.Hash("z", -0.4f,
+				iTween.MoveBy(gameObject.transform.Find("fswitch1").gameObject, iTween.Hash("z", -0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -165,7 +165,7 @@ public class FUSEBOX : MonoBehaviour {
 				SHOWTRIPPED();
 				AUDIO.playSWITCHBUZZ();
 				
-				iTween.MoveBy(((GameObject) gameObject.transform.Find("fswitch2").gameObject), iTween.Hash("z", -0.4f,
+				iTween.MoveBy(gameObject.transform.Find("fswitch2").gameObject, iTween.Hash("z", -0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -176,7 +176,7 @@ public class FUSEBOX : MonoBehaviour {
 				SHOWTRIPPED();
 				AUDIO.playSWITCHBUZZ();
 				
-				iTween.MoveBy(((GameObject) gameObject.transform.Find("fswitch3").gameObject), iTween.Hash("z", -0.4f,
+				iTween.MoveBy(gameObject.transform.Find("fswitch3").gameObject, iTween.Hash("z", -0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));
@@ -187,7 +187,7 @@ public class FUSEBOX : MonoBehaviour {
 				SHOWTRIPPED();
 				AUDIO.playSWITCHBUZZ();
 				
-				iTween.MoveBy(((GameObject) gameObject.transform.Find("fswitch4").gameObject), iTween.Hash("z", -0.4f,
+				iTween.MoveBy(gameObject.transform.Find("fswitch4").gameObject, iTween.Hash("z", -0.4f,
 				"time", 0.25f,
 				"easetype", "Linear"
 				));

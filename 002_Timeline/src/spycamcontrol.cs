@@ -13,7 +13,7 @@ public class spycamcontrol : MonoBehaviour {
     {
         VARS = GameObject.Find("ROOT").GetComponent<globalvars>();
         SFX = GameObject.Find("ROOT").GetComponent<audiomanager>();
-        playercam = (GameObject.Find("PLAYERCAM"));
+        playercam = GameObject.Find("PLAYERCAM");
         OBJECT2MOVE = transform.Find("spycam").gameObject;
         // Setup is delayed by 0.1 seconds instead of running directly in Start.
         Invoke("SETUPVARS", 0.1f);

@@ -30,7 +30,7 @@ public class triggernanodie : MonoBehaviour {
                 //DELETE OTHER COLLIDER
                 Destroy(GetComponent<SphereCollider>());
                 //RANDOM AUDIO START
-                Invoke("PLAYSOUND", (Random.Range(randomlow, randomhigh)));
+                Invoke("PLAYSOUND", Random.Range(randomlow, randomhigh));
             }
         }
     }
