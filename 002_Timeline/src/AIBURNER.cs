@@ -30,7 +30,7 @@ public class AIBURNER : MonoBehaviour
 	float burnerspeed;
 	int captured = 0;
 	int mode = 0;
-	int UI = 0;
+	int resetUIshown = 0;
 
 	public void FLEFT()
 	{
@@ -131,10 +131,10 @@ public class AIBURNER : MonoBehaviour
 
 		// The level-reset screen is shown at most twice per enemy, and never while one is already
 		// open.
-		if(UI < 2 && GameObject.Find("LEVELRESET(Clone)") == null)
+		if(resetUIshown < 2 && GameObject.Find("LEVELRESET(Clone)") == null)
 		{
 			ROOT.SHOWUI("LEVELRESET");
-			UI++;
+			resetUIshown++;
 		}
 	}
 
